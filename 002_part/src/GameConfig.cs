@@ -1,0 +1,4 @@
+// Only named by a using line (DayTaskItem); it holds nothing.
+namespace GameConfig
+{
+}

@@ -1,0 +1,16 @@
+// Stands in for Spine.Unity.SpineAnimationAttribute: an editor hint (the animation-name dropdown filter); sets no value.
+using System;
+
+namespace Spine.Unity
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public class SpineAnimationAttribute : Attribute
+    {
+        public string startsWith;
+
+        public SpineAnimationAttribute(string startsWith = "")
+        {
+            this.startsWith = startsWith;
+        }
+    }
+}

@@ -1,0 +1,253 @@
+// Stand-in for Unity's UI, events and event-system types (UnityEngine.UI, UnityEngine.Events,
+// UnityEngine.EventSystems): a plain replacement with no renderer; what is "on screen" is the active
+// objects with their texts and sprites.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public abstract class UnityEventBase
+    {
+        internal abstract UnityEventBase CloneFor(Dictionary<Object, Object> map);
+        // A listener bound to an object inside the copied hierarchy is bound to its copy.
+        internal static D Rebind<D>(D d, Dictionary<Object, Object> map) where D : Delegate
+        {
+            if (d.Target is Object o && map.TryGetValue(o, out Object copy))
+                return (D)Delegate.CreateDelegate(typeof(D), copy, d.Method);
+            return d;
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        readonly List<UnityAction> m_Calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) { m_Calls.Add(call); }
+        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+        public int ListenerCount { get { return m_Calls.Count; } }
+        public void Invoke() { foreach (UnityAction a in m_Calls.ToArray()) a(); }
+        internal override UnityEventBase CloneFor(Dictionary<Object, Object> map)
+        {
+            var e = (UnityEvent)Activator.CreateInstance(GetType(), true);
+            foreach (UnityAction a in m_Calls) e.m_Calls.Add(Rebind(a, map));
+            return e;
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
+        public void RemoveListener(UnityAction<T0> call) { m_Calls.Remove(call); }
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+        public int ListenerCount { get { return m_Calls.Count; } }
+        public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in m_Calls.ToArray()) a(arg0); }
+        internal override UnityEventBase CloneFor(Dictionary<Object, Object> map)
+        {
+            var e = (UnityEvent<T0>)Activator.CreateInstance(GetType(), true);
+            foreach (UnityAction<T0> a in m_Calls) e.m_Calls.Add(Rebind(a, map));
+            return e;
+        }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
+    }
+
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData
+    {
+        public RaycastResult pointerCurrentRaycast;
+        public RaycastResult pointerPressRaycast;
+        public Vector2 position;
+        public Vector2 delta;
+        public Vector2 pressPosition;
+        public PointerEventData() { }
+        public PointerEventData(EventSystem eventSystem) { }
+    }
+    public class EventSystem : MonoBehaviour { }
+
+    public interface IEventSystemHandler { }
+    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+
+    public class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive() { return isActiveAndEnabled; }
+        protected virtual void Awake() { }
+        protected virtual void OnEnable() { }
+        protected virtual void Start() { }
+        protected virtual void OnDisable() { }
+        protected virtual void OnDestroy() { }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+    using UnityEngine.EventSystems;
+
+    public class Graphic : UIBehaviour
+    {
+        [SerializeField] Color m_Color = Color.white;
+        [SerializeField] Material m_Material;
+        public bool raycastTarget = true;
+        public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+        public virtual Material material { get { return m_Material; } set { m_Material = value; } }
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
+        public virtual void SetNativeSize() { }
+        public virtual void SetAllDirty() { }
+    }
+
+    public class MaskableGraphic : Graphic { }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+    public class Text : MaskableGraphic
+    {
+        [SerializeField] string m_Text = "";
+        public int fontSize = 14;
+        public TextAnchor alignment;
+        public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        [SerializeField] Sprite m_Sprite;
+        [SerializeField] float m_FillAmount = 1;
+        public Type type;
+        public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
+        public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
+    }
+
+    public class RawImage : MaskableGraphic { }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable = true;
+    }
+
+    public class Button : Selectable
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        // What a tap does: only an active, enabled, interactable button reacts.
+        public bool Click()
+        {
+            if (!IsActive() || !interactable) return false;
+            m_OnClick.Invoke();
+            return true;
+        }
+    }
+
+    public class Toggle : Selectable
+    {
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        [SerializeField] bool m_IsOn;
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        public bool isOn { get { return m_IsOn; } set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        [SerializeField] float m_Value;
+        public float minValue = 0, maxValue = 1;
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float value
+        {
+            get { return m_Value; }
+            set { float v = Mathf.Clamp(value, minValue, maxValue); if (v == m_Value) return; m_Value = v; onValueChanged.Invoke(v); }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        [Serializable] public class ScrollEvent : UnityEvent<float> { }
+        [SerializeField] float m_Value;
+        public ScrollEvent onValueChanged = new ScrollEvent();
+        public float value { get { return m_Value; } set { if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); } }
+    }
+
+    public class Dropdown : Selectable
+    {
+        [Serializable] public class DropdownEvent : UnityEvent<int> { }
+        [Serializable] public class OptionData { public string text; public OptionData() { } public OptionData(string text) { this.text = text; } }
+        [SerializeField] int m_Value;
+        public List<OptionData> options = new List<OptionData>();
+        public DropdownEvent onValueChanged = new DropdownEvent();
+        public int value { get { return m_Value; } set { if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); } }
+        public void RefreshShownValue() { }
+    }
+
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+    {
+        public RectTransform content;
+        public bool horizontal = true, vertical = true;
+        public Vector2 velocity;
+        public Vector2 normalizedPosition;
+        public virtual void OnBeginDrag(PointerEventData eventData) { }
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            if (content == null) return;
+            Vector2 d = new Vector2(horizontal ? eventData.delta.x : 0, vertical ? eventData.delta.y : 0);
+            content.localPosition += (Vector3)d;
+            velocity = d / Time.deltaTime;
+        }
+        public virtual void OnEndDrag(PointerEventData eventData) { velocity = Vector2.zero; }
+    }
+
+    public struct UIVertex
+    {
+        public Vector3 position;
+        public Color color;
+        public Vector2 uv0;
+        public static UIVertex simpleVert { get { return new UIVertex { color = Color.white }; } }
+    }
+
+    // The vertices of a text: four per character (quads); the stream has six per character (two triangles).
+    public class VertexHelper
+    {
+        readonly List<UIVertex> m_Verts = new List<UIVertex>();
+        readonly List<int> m_Indices = new List<int>();
+        public int currentVertCount { get { return m_Verts.Count; } }
+        public int currentIndexCount { get { return m_Indices.Count; } }
+        public void AddVert(UIVertex v) { m_Verts.Add(v); }
+        public void AddTriangle(int a, int b, int c) { m_Indices.Add(a); m_Indices.Add(b); m_Indices.Add(c); }
+        public void AddUIVertexQuad(UIVertex[] quad)
+        {
+            int start = m_Verts.Count;
+            foreach (UIVertex v in quad) m_Verts.Add(v);
+            AddTriangle(start, start + 1, start + 2);
+            AddTriangle(start + 2, start + 3, start);
+        }
+        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Verts[i]; }
+        public void SetUIVertex(UIVertex vertex, int i) { m_Verts[i] = vertex; }
+        public void GetUIVertexStream(List<UIVertex> stream)
+        {
+            stream.Clear();
+            foreach (int i in m_Indices) stream.Add(m_Verts[i]);
+        }
+        public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
+    }
+
+    public abstract class BaseMeshEffect : UIBehaviour
+    {
+        public abstract void ModifyMesh(VertexHelper vh);
+    }
+}

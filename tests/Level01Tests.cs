@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using DebugLog_AllPlatform;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Level01Tests : Play
+{
+    [Fact] // 17
+    public void TitleScreenPicksTheLanguageAndOpensItsPages()
+    {
+        Start("Level_01", s => s.Language = SystemLanguage.Chinese);
+        Do("wait 0.1");
+        Assert.Equal(1, PlayerAccountDB.SettingLaunguage);
+        Assert.Equal("Chinese", Find("LogoAnimator").GetComponent<Animator>().CurrentState);
+        Assert.Contains("Logo [Logo_Ch]", Screen());
+        Do("click SetBtn");
+        Assert.Contains("SetPage", Screen());
+        Assert.Null(Find("Tx"));
+        Do("click OurGameBtn");
+        Assert.Contains("OurGames \"Our games\"", Screen());
+        Do("click StartGameBtn");
+        Assert.Equal("MainScene", Engine.ActiveScene);
+        Start("Level_01");
+        Do("wait 0.1", "click ShopBtn");
+        Assert.Equal("Level_Shop", Engine.ActiveScene);
+    }
+
+    [Fact] // 17: only the first launch follows the system language
+    public void LanguageFollowsTheSystemOnlyOnFirstLaunch()
+    {
+        Start("Level_01");
+        Do("wait 0.1");
+        Assert.Equal(0, PlayerAccountDB.SettingLaunguage);
+        Assert.Equal("English", Find("LogoAnimator").GetComponent<Animator>().CurrentState);
+        Assert.Contains("Logo [Logo_En]", Screen());
+        Start("Level_01", s => s.Language = SystemLanguage.ChineseSimplified);
+        Do("wait 0.1");
+        Assert.Equal(0, PlayerAccountDB.SettingLaunguage);
+    }
+
+    [Fact] // 18
+    public void MainPageButtonsAndKeys()
+    {
+        Start("Level_01");
+        Do("wait 0.1", "click Item2_Settings", "click Item2_Settings");
+        Assert.Equal(2, Find("Panel_Level01/UI_Setting").transform.childCount);
+        Assert.Null(Find("MainPageEffect"));
+        GameObject panel = Find("UI_Setting/UI_Setting(Clone)");
+        Do("click Item5_MainPage");
+        Assert.True(panel == null);
+        Assert.Equal("Level_01", Engine.ActiveScene);
+        Assert.DoesNotContain("(Clone)", Screen());
+        Do("wait 0.1", "key F2", "key F5", "key F5");
+        Assert.Equal(2, PlayerAccountDB.CurrentTheme);
+        Assert.Equal(2, PlayerAccountDB.CoinCount);
+        Do("click Item1_Start");
+        Assert.Equal("Level_SelectLevel", Engine.ActiveScene);
+        Start("Level_01");
+        Do("wait 0.1", "click Item3_Shop");
+        Assert.Equal("Level_Shop", Engine.ActiveScene);
+    }
+
+    [Fact] // 18: the second Escape quits only within a second of the first
+    public void EscapeQuitsOnSecondPressWithinASecond()
+    {
+        Start("Level_01");
+        Do("wait 0.1", "key Escape", "wait 1.1", "key Escape");
+        Assert.False(Engine.Quit);
+        Do("wait 0.5", "key Escape");
+        Assert.True(Engine.Quit);
+    }
+
+    [Fact] // 19
+    public void SettingsSwitchTheLanguageAndRefreshTheDescriptions()
+    {
+        Start("Level_01");
+        Do("wait 0.1", "click Item2_Settings", "wait 0.1");
+        Assert.Contains("Name \"Rabbit\"", Screen());
+        Assert.Null(Find("TeamPan"));
+        Find("dropdownLan").GetComponent<Dropdown>().value = 1;
+        Assert.Equal(1, PlayerAccountDB.SettingLaunguage);
+        Assert.Contains("Name \"兔子\"", Screen());
+        Do("click LanguageBtn");
+        Assert.Equal(0, PlayerAccountDB.SettingLaunguage);
+        Assert.Contains("Dirction \"Drag to move the rabbit.\"", Screen());
+        Do("click TeamBtn");
+        Assert.Contains("Team \"Team\"", Screen());
+        Start("Level_01");
+        Assert.Equal(0, PlayerAccountDB.SettingLaunguage);
+    }
+
+    [Fact] // 26
+    public void EventHubReachesTheListeners()
+    {
+        Start("Level_01");
+        Do("wait 0.1");
+        var got = new List<object>();
+        SystemCommonEvent.Instance.UEvent_GameLog.AddListener(a => got.Add(a.GameLog));
+        SystemCommonEvent.Instance.GameFightUnityEvent.AddListener(a => got.Add(a.EggID));
+        SystemCommonEvent.Instance.GameUnityADEvent.AddListener(a => got.Add(a));
+        SendCommonEvent.Instance.SendEvent_GameLog("hello");
+        SendCommonEvent.Instance.SendEvent_GameFight(new EventFightInfo { EggID = 7 });
+        SendCommonEvent.Instance.SendEvent_AD(ShowResult_Ad.Finished);
+        Assert.Equal(new List<object> { "hello", 7, ShowResult_Ad.Finished }, got);
+        SendCommonEvent.Instance.Send_GameUIEvent(new UIParameterInfo { ButtonCMD = AppConfig.Button_2_GameSetting });
+        Do("wait 0.1");
+        Assert.Contains("Name \"Rabbit\"", Screen());
+        PlayerAccountDB.SetSettingLaunguage(1);
+        SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.UILanguage);
+        Assert.Contains("Name \"兔子\"", Screen());
+        PlayerAccountDB.SetSettingSound(0);
+        SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.Sound);
+        Assert.False(Find("Managers").GetComponent<AudioSource>().enabled);
+    }
+
+    [Fact] // 27
+    public void DebugLogStampsQuietsAndNamesTheCaller()
+    {
+        Engine.LogLines.Clear();
+        DebugLog.Log("a");
+        DebugLog.LogWarning("b");
+        DebugLog.LogError("c");
+        DebugLog.Log(null);
+        Assert.Equal(4, Engine.LogLines.Count);
+        Match m = Regex.Match(Engine.LogLines[0], @"^a \[ (.+) \]$");
+        Assert.True((DateTime.Now - DateTime.Parse(m.Groups[1].Value)).TotalMinutes < 1);
+        Assert.Matches(@"^Warning: b \[ .+ \]$", Engine.LogLines[1]);
+        Assert.Matches(@"^Error: c \[ .+ \]$", Engine.LogLines[2]);
+        Assert.Equal("Error: logStr == null", Engine.LogLines[3]);
+        DebugLog.sm_isUnityLog = false;
+        try
+        {
+            DebugLog.Log("a"); DebugLog.LogWarning("b"); DebugLog.LogError("c");
+            Assert.Equal(4, Engine.LogLines.Count);
+            DebugLog.LogError(null);
+            Assert.Equal(5, Engine.LogLines.Count);
+        }
+        finally { DebugLog.sm_isUnityLog = true; }
+        Assert.Contains("]->[" + nameof(DebugLogStampsQuietsAndNamesTheCaller) + "]->[", DebugLog.GetCodeInfo());
+    }
+
+    [Fact] // 28
+    public void TextSpacingSpreadsEachLine()
+    {
+        var go = new GameObject("Label");
+        go.AddComponent<Text>().text = "ab\ncd";
+        TextSpacing spacing = go.AddComponent<TextSpacing>();
+        spacing._textSpacing = 5;
+        var vh = new VertexHelper();
+        for (int c = 0; c < 5; c++) // one quad a character, the line break too
+        {
+            var quad = new UIVertex[4];
+            for (int k = 0; k < 4; k++) quad[k].position = new Vector3(c * 10 + k, 0, 0);
+            vh.AddUIVertexQuad(quad);
+        }
+        spacing.ModifyMesh(vh);
+        int[] moved = { 0, 1, 2, 0, 1 };
+        var v = new UIVertex();
+        for (int i = 0; i < 20; i++)
+        {
+            vh.PopulateUIVertex(ref v, i);
+            Assert.Equal(i / 4 * 10 + i % 4 + 5 * moved[i / 4], v.position.x, 3);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Xunit;
+
+public class StartTests : Play
+{
+    [Fact]
+    public void LoadingScreenOpensTheFishingSceneAfterItsDelay()
+    {
+        Start("Loading");
+        Do("wait 1");
+        Assert.Equal("Loading", UnityEngine.Engine.ActiveScene);
+        Do("wait 0.3");
+        Assert.Equal("Level_Shop", UnityEngine.Engine.ActiveScene);
+        Assert.Equal(1, PlayerAccountDB.GetEnterGame);
+    }
+
+    [Fact]
+    public void OwnedRolesOutliveARestart()
+    {
+        Start("Loading");
+        PlayerAccountDB.BuyShopRole(3);
+        Start("Loading");
+        Assert.Contains(3, PlayerAccountDB.GetShopRoleUnlockList());
+        Assert.Contains(AppConfig.DefaultGiftRoleID, PlayerAccountDB.CurrentShopBuyRole);
+    }
+}
