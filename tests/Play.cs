@@ -27,6 +27,13 @@ public abstract class Play : IDisposable
         }
     }
 
+    // A cast: two taps on the background, `hold` seconds apart. From the Level_Shop start, 1.2 s stops the
+    // power bar in the Perfect band (+30 m), 1.1 s gives +15 m, 0.8 s gives 0 and 0.3 s gives -15 m.
+    protected void Cast(float hold = 0.8f)
+    {
+        Do("click TapBackground", "wait " + hold.ToString(System.Globalization.CultureInfo.InvariantCulture), "click TapBackground");
+    }
+
     protected static string Screen() { return Host.Show(); }
     protected static GameObject Find(string name) { return Host.Find(name); }
 

@@ -25,6 +25,7 @@ public static partial class Scenes
         var s = new ShopScene { LevelListOpen = levelListOpen };
         BuildShopCore(s);
         ShopRoundPanels(s);
+        ShopAdPanels(s);
         ShopTaskPanels(s);
         ShopStorePanels(s);
         ShopHomePanels(s);

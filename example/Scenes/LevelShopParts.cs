@@ -2,6 +2,7 @@
 public static partial class Scenes
 {
     static partial void ShopRoundPanels(ShopScene s);
+    static partial void ShopAdPanels(ShopScene s);
     static partial void ShopTaskPanels(ShopScene s);
     static partial void ShopStorePanels(ShopScene s);
     static partial void ShopHomePanels(ShopScene s);
