@@ -8,9 +8,11 @@ public class StartTests : Play
         Start("Loading");
         Do("wait 1");
         Assert.Equal("Loading", UnityEngine.Engine.ActiveScene);
+        Assert.Equal(1, PlayerAccountDB.GetEnterGame);
+        Assert.Equal(0, PlayerAccountDB.GetYetAddOffLineCoin);
         Do("wait 0.3");
         Assert.Equal("Level_Shop", UnityEngine.Engine.ActiveScene);
-        Assert.Equal(1, PlayerAccountDB.GetEnterGame);
+        Assert.Contains("TapBackground <button>", Screen());
     }
 
     [Fact]

@@ -68,10 +68,10 @@ public class BugFishAndShow : MonoBehaviour
         //读取已经购买了的角色列表
         ownFishID = OwnFisnIdDB.Instance.GetDict();
 
-        for (int i = 0; i < ownFishID.Count; i++)
+        for (int i = 1; i < ownFishID.Count; i++)
         {
-            // Ids are 1-based, so id n lights FishList[n-1]. Every stored id must be within
-            // FishList.Count.
+            // Entry 0 is OwnFisnIdDB's unused placeholder 0; ids are 1-based, so id n lights
+            // FishList[n-1]. Every stored id must be within FishList.Count.
             FishList[ownFishID[i] - 1].material = LightMaterial;
         }
     }

@@ -441,7 +441,7 @@ public class Gou : MonoBehaviour
     /// <param name="fishData"></param>
     private void CheckDayTask(FishData fishData)
     {
-        if (m_ControllerDayTask.DayTaskTypeList.Contains(e_taskType.CapthSpecailFish) && fishData.m_FishEnum == FishEnum.SpecailFish)
+        if (m_ControllerDayTask.DayTaskTypeList.Contains(e_taskType.OpenGoldFish) && fishData.m_FishEnum == FishEnum.SpecailFish)
         {
             m_ControllerDayTask.CheckDayTaskFinishCount(1, e_taskType.CapthSpecailFish);
         }

@@ -464,7 +464,7 @@ public class PlayerAccountDB
     }
     public static void AddCoin(int v)
     {
-        m_CoinCount += v;
+        m_CoinCount = CoinCount + v;
         Debug.Log(m_CoinCount+"****");
         PlayerPrefs.SetInt("CoinCount", m_CoinCount);
     }

@@ -345,7 +345,7 @@ public class UI_GameController : MonoBehaviour
     /// </summary>
     void ChangeBgMusic(bool isdown)//切换背景音乐
     {
-        if (LimitActivitySaveDB.GetHaveDay() < 0)
+        if (LimitActivitySaveDB.GetHaveDay() <= 0)
         {
             m_currentAudioSouceBG = m_audioSourceBG1;
             m_AudioSouceBG2.enabled = false;

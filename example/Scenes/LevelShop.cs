@@ -44,13 +44,16 @@ public static partial class Scenes
         s.Managers = Go("Managers").transform;
         Transform m = s.Managers;
         m.gameObject.AddComponent<LoadGameConfigDB>();
-        m.gameObject.AddComponent<VoiceContorller>();
-        m.gameObject.AddComponent<BgMusicController>();
+        // The effects' source and the music source; the settings switch them (HandleSystemCommonEvent).
+        VoiceContorller voice = m.gameObject.AddComponent<VoiceContorller>();
+        voice.m_AudioSource = Add<AudioSource>("Sound", m);
+        BgMusicController music = m.gameObject.AddComponent<BgMusicController>();
+        music.m_AudioSource = Add<AudioSource>("BgMusic", m);
         m.gameObject.AddComponent<UmengAnalytics>();
         m.gameObject.AddComponent<AdmobModeCeShi>();
         m.gameObject.AddComponent<SimpletonDemo>();
         m.gameObject.AddComponent<ControllerCreatFish>();
-        m.gameObject.AddComponent<ControllerFlyFish>();
+        ControllerFlyFish flyFish = m.gameObject.AddComponent<ControllerFlyFish>();
         m.gameObject.AddComponent<ControllerDayTask>();
         m.gameObject.AddComponent<ControllerAchiveTask>();
         m.gameObject.AddComponent<LimitActivity>();
@@ -58,7 +61,9 @@ public static partial class Scenes
         m.gameObject.AddComponent<UI_UnityAds>();
         m.gameObject.AddComponent<UnityStoreKitMgr>();
         m.gameObject.AddComponent<LoginOut>();
-        m.gameObject.AddComponent<HandleSystemCommonEvent>();
+        HandleSystemCommonEvent handle = m.gameObject.AddComponent<HandleSystemCommonEvent>();
+        handle.AudioSourceMusic = music.m_AudioSource;
+        handle.AudioSourceSound = voice.m_AudioSource;
         m.gameObject.AddComponent<QuitGame>();
 
         // The sea: the background that scrolls while the line goes down and up.
@@ -74,6 +79,9 @@ public static partial class Scenes
         box.AddComponent<BoxCollider2D>();
         box.SetActive(false);
         s.Bg.m_Box = box;
+        s.Bg.m_DepthTextObj = Go("DepthPanel", bgRoot.transform, false);
+        s.Bg.m_DepthTest = Txt("Depth", s.Bg.m_DepthTextObj.transform);
+        s.Bg.m_ShouZhiYinObj = Go("DragHint", bgRoot.transform, false);
 
         // The game's screen.
         GameObject game = Go("Game", s.Canvas);
@@ -84,6 +92,10 @@ public static partial class Scenes
         g.m_pansentBg = bg;
         g.m_MainBgObj = bgRoot;
         s.Bg.m_UI_GameController = g;
+        // The sea's music, the Christmas music (ChangeBgMusic picks one by the event's days) and the deep-water track.
+        g.m_audioSourceBG1 = g.m_currentAudioSouceBG = Add<AudioSource>("Music", game.transform);
+        g.m_AudioSouceBG2 = Add<AudioSource>("ChristmasMusic", game.transform);
+        g.m_AudioSouceBG3 = Add<AudioSource>("DeepMusic", game.transform);
         Btn("TapBackground", game.transform, g.ClickEnegy);
         Transform ui = Go("MainUI", game.transform).transform;
         s.Ui = ui;
@@ -94,6 +106,12 @@ public static partial class Scenes
         for (int i = 0; i < 4; i++) g.PowerResultSpriteList.Add(new Sprite { name = "Power" + i });
         g.m_FishCountText = Txt("FishCount", game.transform);
         g.m_FishCountText.gameObject.SetActive(false);
+        // The power result (band picture and +30M / +15M / -15M) and the round's coins counting up.
+        g.m_PowerImage = Img("PowerResult", game.transform);
+        g.m_PowerAnimator = g.m_PowerImage.gameObject.AddComponent<Animator>();
+        g.m_text = Txt("PowerText", g.m_PowerImage.transform);
+        g.m_getCoinText = Txt("RoundCoins", game.transform);
+        g.m_CoinAnimator = g.m_getCoinText.gameObject.AddComponent<Animator>();
         g.m_CurrentCoinText = Txt("Coins", ui);
         Btn("ShopBtn", ui, g.ClickShopBtn);
         Btn("TaskBtn", ui, g.ClickTaskBtn);
@@ -111,10 +129,13 @@ public static partial class Scenes
         g.m_CoinPrefab = CoinPopup("CoinPopup");
         g.m_SpecialFishCoinPrefab = CoinPopup("SpecialCoinPopup");
         g.m_BestFishCoinPrefab = CoinPopup("BestCoinPopup");
+        g.currentCoinPrefab = g.m_CoinPrefab;
+        // The caught fish hang on its points; it rides on the hook and at the end flies off with them (PictureFly).
         g.m_FishPictureObj = Go("CaughtFishPicture", game.transform);
-        g.m_FishPictureObj.AddComponent<Animator>();
+        g.m_PstFlyAnimator = g.m_FishPictureObj.AddComponent<Animator>();
         g.m_PerfactTx = Go("Perfect", game.transform, false);
         g.m_TXYuPiao = Go("CoinRain", game.transform, false);
+        flyFish.m_FlyFish = Go("FlyFish", game.transform, false);
 
         // The fishermen: 50, 51, 52, each with a child per rod id holding its four poses.
         Transform players = Go("Players", game.transform).transform;
@@ -151,9 +172,11 @@ public static partial class Scenes
         rope.m_firstRp1 = rp1;
         rope.m_tra = end;
         SimplePlayerCtrl ctrl = Go("HookControl", line.transform).AddComponent<SimplePlayerCtrl>();
-        ctrl.m_cam = s.Camera;
+        // The drag is read through the UI camera, whose world units are screen pixels.
+        ctrl.m_cam = Add<Camera>("UICamera", line.transform.parent);
         ctrl.m_lastRP = last;
         ctrl.m_targetTran = end;
+        ctrl.m_ShouObj = s.Bg.m_ShouZhiYinObj;
         rope.m_ctrl = ctrl;
         GameObject hook = Img("Hook", end, "Hook").gameObject;
         Rect(hook, 120, 120);
@@ -167,7 +190,15 @@ public static partial class Scenes
         s.Gou.m_CoinPrefab = g.m_CoinPrefab;
         s.Gou.m_SpecialFishCoinPrefab = g.m_SpecialFishCoinPrefab;
         s.Gou.m_BestFishCoinPrefab = g.m_BestFishCoinPrefab;
-        s.Gou.PicturePstList.Add(Go("PicturePoint", hook.transform).transform);
+        s.Gou.currentCoinPrefab = g.m_CoinPrefab;
+        s.Gou.m_GoldSprite = new Sprite { name = "GoldHook" };
+        for (int i = 0; i < 3; i++)
+        {
+            Transform pst = Go("PicturePoint" + i, g.m_FishPictureObj.transform).transform;
+            pst.localPosition = new Vector3(i * 40 - 40, -30, 0);
+            s.Gou.PicturePstList.Add(pst);
+        }
+        for (int i = 0; i < 8; i++) s.Gou.TX_TuoWeiList.Add(Go("Trail" + i, hook.transform, false));
         GameObject point = Prefab("RopePoint");
         s.Gou.m_PointPrefab = point.AddComponent<SpRopePoint>();
         rope.m_fishTran = hook.transform;
@@ -201,7 +232,10 @@ public static partial class Scenes
     static GameObject CoinPopup(string name)
     {
         GameObject p = Prefab(name);
-        p.AddComponent<ChangeImageToNum>();
+        ChangeImageToNum c = p.AddComponent<ChangeImageToNum>();
+        c.m_DamageText = Txt("Amount", p.transform);
+        c.m_NewObj = Go("New", p.transform, false);
+        c.m_FishImage = Img("Fish", p.transform);
         return p;
     }
 

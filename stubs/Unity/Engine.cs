@@ -51,13 +51,13 @@ namespace UnityEngine
             return s_Assets.TryGetValue(name, out Object o) ? o as T : null;
         }
 
-        // Forgets the running game: scene objects, timers, scenes and prefabs (statics of the game stay).
+        // Quits the running game (its objects get OnDisable / OnDestroy) and forgets timers, scenes and prefabs.
         public static void Reset()
         {
-            foreach (GameObject root in s_Roots.ToArray()) root.m_Destroyed = true;
+            foreach (GameObject root in s_Roots.ToArray()) DestroyNow(root);
             s_Roots.Clear(); s_Scenes.Clear(); s_Assets.Clear(); s_PendingStart.Clear(); s_Destroy.Clear();
             s_Invokes.Clear(); s_Coroutines.Clear(); s_Touching.Clear(); LogLines.Clear();
-            s_PendingScene = null; ActiveScene = ""; Quit = false;
+            s_PendingScene = null; ActiveScene = ""; Quit = false; s_Loading = false;
             Time.time = 0; Time.frameCount = 0;
             Input.Clear();
         }

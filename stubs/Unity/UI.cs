@@ -201,6 +201,8 @@ namespace UnityEngine.UI
         public bool horizontal = true, vertical = true;
         public Vector2 velocity;
         public Vector2 normalizedPosition;
+        [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
+        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
         public virtual void OnBeginDrag(PointerEventData eventData) { }
         public virtual void OnDrag(PointerEventData eventData)
         {
@@ -208,6 +210,7 @@ namespace UnityEngine.UI
             Vector2 d = new Vector2(horizontal ? eventData.delta.x : 0, vertical ? eventData.delta.y : 0);
             content.localPosition += (Vector3)d;
             velocity = d / Time.deltaTime;
+            onValueChanged.Invoke(normalizedPosition);
         }
         public virtual void OnEndDrag(PointerEventData eventData) { velocity = Vector2.zero; }
     }

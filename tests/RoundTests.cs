@@ -1,0 +1,261 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Jobs 2, 3, 13 and 29: a fishing round in Level_Shop from the cast to the collect, its sound and its line;
+// then the rules the round rests on.
+public class RoundTests : Play
+{
+    static UI_GameController G { get { return UI_GameController.Instence; } }
+
+    static string Text(string name) { return Find(name)?.GetComponent<Text>().text; }
+
+    void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 1000 && !done(); i++) Do("wait 0.02");
+        Assert.True(done());
+    }
+
+    // A Perfect cast played out to the round-end panel, through the new-fish pictures.
+    void Round(string prefs = null, Action<Host.Settings> change = null)
+    {
+        File.WriteAllText(PrefsFile, prefs ?? "{}");
+        Start("Level_Shop", change);
+        Do("wait 0.5");
+        Cast(1.2f);
+        Do("wait 12");
+        while (Find("ContinueBtn") != null) Do("click ContinueBtn");
+        Do("wait 0.2");
+        Assert.NotNull(Find("OverPanel"));
+    }
+
+    [Fact]
+    public void CastCatchesFishTillTheNetIsFullThenShowsNewFishAndTheRoundPanel()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        string screen = Screen();
+        Assert.Contains("PowerText \"+30M\"", screen);
+        Assert.Contains("PerfectCast", screen);
+        Until(() => Text("FishCount") == "3 / 3");
+        Assert.Contains("CoinPopup(Clone)", Screen());
+        Until(() => Find("NewFishPanel") != null);
+        Assert.Equal("ZhaoXiang", Find("PhotoFlash").GetComponent<Animator>().CurrentState);
+        var news = G.CurrentNewFishList.ToList();
+        Assert.NotEmpty(news);
+        Assert.Equal(news, NewFishDB.Instance.GetDict().Skip(1));
+        Assert.Subset(OwnFisnIdDB.Instance.GetDict().ToHashSet(), G.FishList.ToHashSet());
+        foreach (int id in news)
+        {
+            Assert.Contains("NewFish [NewFishSprite_" + id + "]", Screen());
+            Do("click ContinueBtn");
+        }
+        Do("wait 0.2");
+        Assert.True(PlayerAccountDB.GetCurrentCoin > 0);
+        Assert.Equal(PlayerAccountDB.GetCurrentCoin.ToString(), Text("OverCoins"));
+        Assert.Null(Find("NewFishPanel"));
+    }
+
+    [Fact]
+    public void CollectPaysTheRoundCountingUpAndResetsForTheNextCast()
+    {
+        Round();
+        long coins = PlayerAccountDB.GetCurrentCoin;
+        Assert.Equal("0", Text("OverTotal"));
+        Do("click CollectBtn");
+        Assert.Equal(coins, PlayerAccountDB.GetAllCoin);
+        Assert.InRange(long.Parse(Text("MainUI/Coins")), 1, coins - 1);
+        Do("wait 1");
+        string screen = Screen();
+        Assert.Equal(coins.ToString(), Text("MainUI/Coins"));
+        Assert.DoesNotContain("OverPanel", screen);
+        Assert.Contains("MainUI", screen);
+        Assert.Contains("FishHomeRedDot", screen);
+        Assert.Contains("CoinRain", screen);
+        Assert.Equal(0, G.m_EnegyImage.fillAmount);
+        Assert.Empty(G.FishList);
+    }
+
+    [Fact]
+    public void DoubleOrTriplePaysOnlyAfterAFinishedAd()
+    {
+        // The panel offers x2 or x3 by chance.
+        Func<int> offered = () => Find("DoubleBtn") != null ? 2 : 3;
+        Round(null, s => s.AdFill = false);
+        Do(offered() == 2 ? "click DoubleBtn" : "click TripleBtn");
+        Assert.Equal(0, PlayerAccountDB.GetAllCoin);
+        Assert.NotNull(Find("OverPanel"));
+
+        Round();
+        long coins = PlayerAccountDB.GetCurrentCoin;
+        int rate = offered();
+        Do(rate == 2 ? "click DoubleBtn" : "click TripleBtn");
+        Assert.Equal(coins * rate, PlayerAccountDB.GetAllCoin);
+        Assert.Contains("FlyCoin(Clone)", Screen());
+        Assert.Contains("CoinBurst", Screen());
+        Assert.Null(Find("OverPanel"));
+    }
+
+    [Fact]
+    public void AfterCollectTheRatingOrTheGoldHookPromptShows()
+    {
+        foreach (var (prefs, panel, close) in new[] {
+            ("{\"PlayAllGameCount\":7}", "StarPanel", "LaterBtn"),
+            ("{\"OnDayPlayAllGameCount\":14}", "GoldHookPanel", "NoThanksBtn") })
+        {
+            Round(prefs);
+            Do("click CollectBtn", "wait 0.5");
+            Assert.Null(Find(panel));
+            Do("wait 0.3");
+            Assert.NotNull(Find(panel));
+            Do("click " + close);
+            Assert.Null(Find(panel));
+        }
+        Assert.Equal(1, PlayerAccountDB.GetOnDayShowGoldCount);
+    }
+
+    [Fact]
+    public void EffectsPlayAndTheMusicSwitchesWhileTheLineIsDown()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        AudioSource sound = VoiceContorller.Instence.m_AudioSource, music = G.m_AudioSouceBG2, deep = G.m_AudioSouceBG3;
+        Assert.False(G.m_audioSourceBG1.enabled);
+        Assert.Equal((0.5f, 0f), (music.volume, deep.volume));
+        Cast(1.2f);
+        Assert.Equal("m_Perfact", sound.LastPlayed.name);
+        Do("wait 1.5");
+        Assert.Equal((0f, 0.5f), (music.volume, deep.volume));
+        Until(() => Find("NewFishPanel") != null);
+        Assert.Equal((0.5f, 0f), (music.volume, deep.volume));
+        Assert.Equal("m_XinTuPian", sound.LastPlayed.name);
+        int played = sound.PlayCount;
+        Do("click ContinueBtn");
+        Assert.Equal(("m_DianjiBtn", played + 1), (sound.LastPlayed.name, sound.PlayCount));
+    }
+
+    [Fact]
+    public void OnTheDayTheChristmasEventEndsTheSeaMusicPlays()
+    {
+        int today = (int)(DateTime.Now.Date.Ticks / TimeSpan.TicksPerDay);
+        File.WriteAllText(PrefsFile, "{\"LimitActivityStartDay\":" + (today - LimitActivitySaveDB.ActivityDayCount) + "}");
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Assert.Null(Find("ChristmasBtn"));
+        Assert.False(G.m_AudioSouceBG2.enabled);
+        Assert.Equal((true, 0.5f), (G.m_audioSourceBG1.enabled, G.m_audioSourceBG1.volume));
+    }
+
+    [Fact]
+    public void SoundAndMusicOffKeepTheSourcesOffTillSwitchedBackOn()
+    {
+        File.WriteAllText(PrefsFile, "{\"SettingSound\":0,\"SettingMusic\":0}");
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Do("wait 1.5");
+        AudioSource sound = VoiceContorller.Instence.m_AudioSource, music = BgMusicController.Instence.m_AudioSource;
+        Assert.Equal(0, sound.PlayCount);
+        Assert.False(sound.enabled || music.enabled || G.m_AudioSouceBG2.enabled || G.m_AudioSouceBG3.enabled);
+
+        PlayerAccountDB.SetSettingMusic(1);
+        SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.Music);
+        Assert.True(music.enabled);
+        Assert.False(sound.enabled);
+        PlayerAccountDB.SetSettingSound(1);
+        SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.Sound);
+        Assert.True(sound.enabled);
+        Until(() => sound.PlayCount > 0);
+    }
+
+    [Fact]
+    public void TheLineAndTheCaughtFishFollowTheHook()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Do("wait 1", "press 540 960", "move 640 960", "release");
+        LineRenderer line = Rope.Instence.m_line;
+        Transform hook = Gou.Instence.transform;
+        Assert.Equal(250, Rope.Instence.m_tra.localPosition.x, 3);
+        Assert.True(line.GetPosition(1).x < line.GetPosition(0).x);
+        Until(() => Mathf.Abs(line.GetPosition(1).x - line.GetPosition(0).x) < 0.001f);
+
+        // The full net sends the hook back to the centre; each caught fish hangs from its rope point to the hook.
+        Until(() => Rope.Instence.m_tra.localPosition.x == 0);
+        Assert.NotEmpty(G.FishPicListObj);
+        for (int i = 0; i < G.FishPicListObj.Count; i++)
+        {
+            Vector3 want = (hook.position - Gou.Instence.PointTransformList[i].position).normalized;
+            Assert.True(Vector3.Dot(G.FishPicListObj[i].transform.up, want) > 0.999f);
+        }
+        Assert.True(line.GetPosition(1).x > line.GetPosition(0).x);
+    }
+
+    [Fact]
+    public void PowerBandsSetTheDepthShown()
+    {
+        foreach (var (hold, text, sprite, depth) in new[] {
+            (1.2f, "PowerText \"+30M\"", "Power0", "-60M"), (1.1f, "PowerText \"+15M\"", "Power1", "-45M"),
+            (0.8f, "PowerText\n", "Power2", "-30M"), (0.3f, "PowerText \"-15M\"", "Power3", "-15M") })
+        {
+            Start("Level_Shop");
+            Do("wait 0.5");
+            Cast(hold);
+            Assert.Contains("PowerResult [" + sprite + "]\n      " + text, Screen());
+            string shown = null;
+            Until(() => (shown = Text("DepthPanel/Depth") ?? shown) != null && BgMove.Instence.isBack);
+            Assert.Equal(depth, shown);
+        }
+        Assert.Equal(1, PlayerPrefs.GetInt("AllPerfact"));
+    }
+
+    [Fact]
+    public void SettlementAddsRareAndRodBonusesTruncatedAndTheGoldHookDoublesThem()
+    {
+        // 100 coins, a rare fish (+15 %) and a +5 % rod: 120; 57 coins: 68.4 cut to 68; gold: 200 · (100 + 30 + 10) / 100.
+        foreach (var (gold, coins, want) in new[] { (0, 100, 120), (0, 57, 68), (1, 100, 280) })
+        {
+            File.WriteAllText(PrefsFile, "{\"HaveGold\":" + gold + "}");
+            Start("Level_Shop");
+            Do("wait 0.5");
+            G.CurrentCoinNumber = coins;
+            G.FishList.Add(6);
+            G.RateFishList.Add(60);
+            G.CurrentAddRate = 15;
+            G.FishRodAddCoin = 5;
+            G.CreatFinishCoin();
+            Do("wait 2.3");
+            Assert.Contains("BestCoinPopup(Clone)\n        Amount \"+$15%\"", Screen());
+            Do("wait 0.5");
+            Assert.Equal(want, PlayerAccountDB.GetCurrentCoin);
+        }
+    }
+
+    [Fact]
+    public void TheFullNetStopsTheCatchAndTheCounterStaysAtTheNetSize()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Until(() => Gou.Instence.count >= 3);
+        int caught = G.FishList.Count + G.RateFishList.Count;
+        Assert.False(Gou.Instence.m_GouBoxCollider.enabled);
+        Assert.True(BgMove.Instence.IsAddSpeed && BgMove.Instence.IsReturnCenter);
+        Do("wait 3");
+        Assert.Equal(caught, G.FishList.Count + G.RateFishList.Count);
+        Assert.Equal("3 / 3", G.m_FishCountText.text);
+    }
+
+    [Fact]
+    public void CoinRateShowsSmallAmountsInFullAndCutsLargeOnes()
+    {
+        var u = new UmengAnalytics();
+        Assert.Equal(new[] { "0", "999", "1K", "1.5K", "2.78K", "1M", "1.05M", "12.3B", "5000T" },
+            new long[] { 0, 999, 1000, 1500, 2789, 1000000, 1050000, 12300000000, 5000000000000000 }.Select(u.CoinRate));
+    }
+}

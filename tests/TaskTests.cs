@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Jobs 8, 9 and 20: daily tasks and achievements, level tasks and the level list.
+public class TaskTests : Play
+{
+    static string Text(string name) { return Find(name).GetComponent<UnityEngine.UI.Text>().text; }
+
+    [Fact] // 8
+    public void PlayMakesTasksClaimableOneClaimPaysClaimAllAfterAnAdPaysDoubleANewDayBringsNewTasks()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Do("wait 14", "click ContinueBtn", "wait 1", "click ContinueBtn", "wait 1", "click TripleBtn", "wait 3",
+            "click NetUpgradeBtn", "click TaskBtn", "wait 0.3");
+        Assert.Equal("Upgrade the net once", Text("DayTask1/Direction"));
+        Assert.Equal("1/1", Text("DayTask1/Progress"));
+        Assert.Null(Find("DayTask2/GetBtn")); // 1 of 2 Perfect casts
+        Assert.Equal("50/50", Text("Achieve10/Progress"));
+
+        long coins = PlayerAccountDB.GetAllCoin;
+        Do("click DayTask1/GetBtn");
+        Assert.Equal("500", Text("GotTaskAward/AwardCoins"));
+        Do("click GotTaskAward/GetBtn", "wait 0.5");
+        Assert.Equal(coins + 500, PlayerAccountDB.GetAllCoin);
+        Assert.Null(Find("DayTask1"));
+        Assert.Equal(1, DayTaskSaveDB.GetDaySecoedTaskIdFinish);
+
+        // Left: three achievements (1000 + 1000 + 1500), doubled.
+        Do("click GetAllBtn");
+        Assert.Equal("7K", Text("GotTaskAward/AwardCoins"));
+        Do("click GotTaskAward/GetBtn", "wait 0.5");
+        Assert.Equal(coins + 7500, PlayerAccountDB.GetAllCoin);
+        Assert.Equal("0/80", Text("Achieve10/Progress"));
+        Assert.Null(Find("Achieve10/GetBtn"));
+        Assert.Equal("2/2", Text("Achieve6/Progress")); // two claims counted as finished tasks
+
+        PlayerPrefs.SetString("Today", DateTime.Now.AddDays(-1).ToString());
+        Start("Level_Shop", s => s.Seed = 2);
+        Do("wait 1", "click TaskBtn", "wait 0.3");
+        Assert.NotEqual("7 5 3", DayTaskSaveDB.GetFirstDayTaskId + " " + DayTaskSaveDB.GetDaySecoedTaskId + " " + DayTaskSaveDB.GetDayThreeTaskId);
+        for (int i = 0; i < 3; i++) Assert.StartsWith("0/", Text("DayTask" + i + "/Progress"));
+    }
+
+    [Fact] // 9
+    public void ARoundFinishesTheLevelTaskTheListPaysItOnceAndOpensTheNext()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast();
+        Do("wait 14", "click ContinueBtn", "wait 1", "click ContinueBtn", "wait 1", "click ContinueBtn", "wait 1", "click CollectBtn", "wait 2");
+        Assert.Equal(1, PlayerAccountDB.GetFinishTaskId);
+        Assert.Equal("Catch 3 fish in one cast", Text("TaskText"));
+        Do("click LevelBtn", "wait 0.1");
+        Assert.Null(Find("BgPanel"));
+        Assert.NotNull(Find("cell_1/CanGet"));
+        Assert.Equal("???", Text("cell_2/Direction"));
+
+        long coins = PlayerAccountDB.GetAllCoin;
+        Do("click cell_1/AwardBtn", "click cell_1/AwardBtn");
+        Assert.Equal(coins + 500, PlayerAccountDB.GetAllCoin);
+        Assert.NotNull(Find("cell_1/Got"));
+        Assert.Equal("Catch 5 Clownfish", Text("cell_2/Direction"));
+        Assert.Equal("{0/5}", Text("cell_2/Progress/Progress1"));
+        Assert.Equal("Catch 5 Clownfish", Text("TaskText"));
+
+        Do("click ReturnBtn");
+        Assert.Null(Find("Panel_SelectLevel"));
+        Assert.NotNull(Find("BgPanel"));
+    }
+
+    [Fact] // 20
+    public void TheLevelListOpensAtTheStartAndReturnsToTheFishingOrTheMainPage()
+    {
+        Start("Level_SelectLevel");
+        Do("wait 0.1");
+        Assert.Equal("Catch 3 fish in one cast", Text("cell_1/Direction"));
+        Assert.NotNull(Find("cell_1/NotFinish"));
+        Assert.Equal("???", Text("cell_14/Direction"));
+        Assert.Null(Find("BgPanel"));
+        Do("click ReturnBtn", "wait 0.5");
+        Assert.NotNull(Find("BgPanel"));
+        Cast();
+        Do("wait 14");
+        Assert.Equal(1, PlayerAccountDB.GetFinishTaskId);
+        Do("scene Level_SelectLevel", "wait 0.1");
+        Assert.NotNull(Find("cell_1/CanGet"));
+        Do("click MainPageBtn");
+        Assert.Equal("Level_01", Engine.ActiveScene);
+    }
+
+    // Level task `task` is current; a cast; on the way up the hook meets only these fish (0: 3.5 s pass). Returns the progress.
+    string Round(int task, float hold, params int[] fish)
+    {
+        System.IO.File.Delete(PrefsFile);
+        PlayerPrefs.FilePath = PrefsFile;
+        PlayerPrefs.SetInt("FinishTaskId", task - 1);
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(hold);
+        while (!BgMove.Instence.isBack) Do("wait 0.02");
+        ControllerCreatFish.Instence.DeleteAll();
+        var sea = new Queue<GameObject>();
+        foreach (int id in fish)
+            if (id > 0) sea.Enqueue(UnityEngine.Object.Instantiate(Engine.FindAsset<GameObject>("SceneFish_" + id), new Vector3(0, 50, 0), Quaternion.identity, Find("Bg").transform));
+        Do("wait 0.4");
+        foreach (int id in fish)
+        {
+            if (id == 0) { Do("wait 3.5"); continue; }
+            GameObject f = sea.Dequeue();
+            f.transform.position = Find("Hook").transform.position;
+            Gou.Instence.m_ControllerCreatFishAllFishList.Add(f.GetComponent<Collider2D>());
+            Do("wait 0.1");
+        }
+        Do("wait 6");
+        GameConTask t = GameConTask.Instence;
+        return t.CurrentFirstTaskFinishCount + "/" + t.CurrentSecondTaskFinishCount;
+    }
+
+    [Fact]
+    public void EachLevelTaskKindCountsItsOwnPartOfTheRound()
+    {
+        Assert.Equal("2/0", Round(1, 0.8f, 91, 1, 2)); // fish in one cast, rubbish not
+        Start("Level_Shop");
+        Do("wait 0.1");
+        Assert.Equal(0, GameConTask.Instence.CurrentFirstTaskFinishCount); // not kept
+        Assert.Equal("2/0", Round(2, 0.8f, 1, 2, 1)); // Clownfish (1) only, kept
+        Start("Level_Shop");
+        Do("wait 0.1");
+        Assert.Equal(2, GameConTask.Instence.CurrentFirstTaskFinishCount);
+        Assert.Equal("1/2", Round(6, 0.8f, 2, 3, 3)); // two fish, each its count
+        Assert.Equal("2/0", Round(4, 0.8f, 1, 1, 2)); // kinds
+        Assert.Equal("2/0", Round(7, 0.8f, 91, 1, 91)); // rubbish
+        Assert.Equal("1/0", Round(9, 0.8f, 101, 1)); // golden fish
+        Assert.Equal(1, DayTaskSaveDB.GetAllSpecailFishCount); // and today's "Catch 5 golden fish"
+        Assert.Equal("0/0", Round(10, 0.8f, 1)); // a fish too soon
+        Assert.Equal("3/0", Round(10, 0.8f, 0, 1)); // a fish after 3 s on the way up
+        Assert.Equal(10, PlayerAccountDB.GetFinishTaskId);
+        Assert.Equal("1/0", Round(3, 1.2f)); // Perfect casts (ClickEnegy)
+        Assert.Equal("30/0", Round(5, 0.8f)); // depth (BgMove.LoadAd)
+        Assert.Equal("25/0", Round(8, 0.8f, 1, 2)); // coins of the catch (SortFishList)
+    }
+
+    [Fact]
+    public void DailyTasksRenewOnlyOnANewCalendarDayPayingHalfTheDearestUpgradeEach()
+    {
+        Start("Level_Shop");
+        Do("wait 1");
+        DayTaskSaveDB.SetAllPerfact(2);
+        DayTaskSaveDB.SetFirstDayTaskIdFinish(1);
+        PlayerPrefs.SetString("Today", DateTime.Today.ToString());
+        PlayerPrefs.SetInt("DepthLevel", 10);
+        Start("Level_Shop", s => s.Seed = 2);
+        Do("wait 1");
+        Assert.Equal(7, DayTaskSaveDB.GetFirstDayTaskId);
+        Assert.Equal(2, DayTaskSaveDB.GetAllPerfact);
+        Assert.Equal(1, DayTaskSaveDB.GetFirstDayTaskIdFinish);
+        Assert.Equal(1000, DayTaskSaveDB.GetDayTaskICoin);
+
+        PlayerPrefs.SetString("Today", DateTime.Today.AddSeconds(-1).ToString());
+        Start("Level_Shop", s => s.Seed = 2);
+        Do("wait 1", "click TaskBtn", "wait 0.3");
+        Assert.Equal(0, DayTaskSaveDB.GetAllPerfact);
+        Assert.Equal(0, DayTaskSaveDB.GetFirstDayTaskIdFinish);
+        Assert.Equal(UI_GameController.Instence.LengthNeedMoney, DayTaskSaveDB.GetDayTaskICoin);
+        Assert.Equal("1k", Text("DayTask0/Award"));
+    }
+
+    [Fact]
+    public void ClaimingAnAchievementLevelsItUpAndClearsItsCounterButNotACountedCollection()
+    {
+        PlayerPrefs.FilePath = PrefsFile;
+        PlayerPrefs.SetInt("AchieveAllFishCount", 25);
+        PlayerPrefs.SetString(OwnFisnIdDB.levelTimeKey, "0,1,2,");
+        Start("Level_Shop");
+        Do("wait 1", "click TaskBtn", "wait 0.3", "click Achieve2/GetBtn", "click GotTaskAward/GetBtn",
+            "click Achieve12/GetBtn", "click GotTaskAward/GetBtn");
+        Assert.Equal("0/100", Text("Achieve2/Progress"));
+        Assert.Equal(0, AchiveTaskSaveDB.GetAchieveAllFishCount);
+        Assert.Equal("3/6", Text("Achieve12/Progress"));
+        Assert.Equal(1, PlayerPrefs.GetInt("AchieveTask_2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("AchieveTask_12"));
+        Assert.Equal(2, AchiveTaskSaveDB.GetAllFinishTaskCount);
+    }
+}
