@@ -211,7 +211,6 @@ public static partial class Scenes
         drag.gouAndXian = line.transform;
         drag.m_target = end;
 
-        RegisterFishPrefabs();
     }
 
     // An upgrade button: BuySetValue shows can-buy / too dear / max / watch an ad.
@@ -239,10 +238,9 @@ public static partial class Scenes
         return p;
     }
 
-    // The fish of the fish table: the swimming fish (FishData, picture, trigger) and the caught-fish picture.
+    // The fish of the fish table (registered when the game starts, before any scene loads a table): the swimming fish (FishData, picture, trigger) and the caught-fish picture.
     static void RegisterFishPrefabs()
     {
-        if (Engine.FindAsset<GameObject>("SceneFish_1") != null) return;
         foreach (GameFishDataTableInfo info in Resources.Load<GameFishDataTable>("GameFishDataTable").FishDataTable)
         {
             GameObject fish = Prefab("SceneFish_" + info.Id);

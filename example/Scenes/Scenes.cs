@@ -14,6 +14,7 @@ public static partial class Scenes
         Engine.RegisterScene("Level_01", BuildLevel01);
         Engine.RegisterScene("MainScene", BuildMainScene);
         Engine.RegisterScene("GameOver", BuildGameOver);
+        RegisterFishPrefabs();
     }
 
     static void BuildLoading()
