@@ -16,12 +16,21 @@ public class StartTests : Play
     }
 
     [Fact]
-    public void OwnedRolesOutliveARestart()
+    public void ARoundsCoinsAndFishOutliveARestart()
     {
-        Start("Loading");
-        PlayerAccountDB.BuyShopRole(3);
-        Start("Loading");
-        Assert.Contains(3, PlayerAccountDB.GetShopRoleUnlockList());
-        Assert.Contains(AppConfig.DefaultGiftRoleID, PlayerAccountDB.CurrentShopBuyRole);
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Do("wait 12");
+        while (Find("ContinueBtn") != null) Do("click ContinueBtn");
+        Do("wait 0.2", "click CollectBtn", "wait 1");
+        long coins = PlayerAccountDB.GetAllCoin;
+        var fish = OwnFisnIdDB.Instance.GetDict();
+        Assert.True(coins > 0 && fish.Count > 1);
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Assert.Equal(coins, PlayerAccountDB.GetAllCoin);
+        Assert.Equal(fish, OwnFisnIdDB.Instance.GetDict());
+        Assert.Contains("Coins \"" + UmengAnalytics.Instence.CoinRate(coins) + "\"", Screen());
     }
 }
