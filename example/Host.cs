@@ -56,6 +56,7 @@ public static class Host
     public static void Start(Settings s)
     {
         Engine.Reset();
+        ResetStatics();
         SystemCommonEvent.Instance = new SystemCommonEvent();
         PlayerPrefs.FilePath = s.PrefsFile;
         GameClient.sm_serIp = s.SurveyIp;
@@ -68,6 +69,22 @@ public static class Host
         Engine.SceneBuilt = Placeholders.Fill;
         Scenes.Register();
         Engine.StartScene(s.FirstScene);
+    }
+
+    // A new process starts the game's static values (PlayerAccountDB's caches, flags kept in memory) afresh.
+    static List<KeyValuePair<FieldInfo, object>> s_Statics;
+    static void ResetStatics()
+    {
+        if (s_Statics == null)
+        {
+            s_Statics = new List<KeyValuePair<FieldInfo, object>>();
+            foreach (Type t in typeof(PlayerAccountDB).Assembly.GetTypes())
+                if (!(t.Namespace ?? "").StartsWith("UnityEngine") && !t.ContainsGenericParameters)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                        if (!f.IsLiteral && !f.IsInitOnly && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
+                            s_Statics.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
+        }
+        foreach (var kv in s_Statics) kv.Key.SetValue(null, kv.Value);
     }
 
     public static string Command(string line)

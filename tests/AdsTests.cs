@@ -6,11 +6,9 @@ using Xunit;
 // Jobs 4, 5, 6, 23 and 24 played from Level_Shop: upgrades, offline earnings, the treasure box, ads, share.
 public class AdsTests : Play
 {
-    // A fresh launch on this test's saved progress (the leave flag lives only in memory), the given
-    // progress saved before the scene's first frame reads it.
+    // A fresh launch on this test's saved progress, the given progress saved before the scene's first frame reads it.
     void Launch(Action<Host.Settings> change, params (string key, int value)[] saved)
     {
-        PlayerAccountDB.SetEnterGame(1);
         Start("Level_Shop", change);
         foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
     }

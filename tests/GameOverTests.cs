@@ -5,10 +5,11 @@ using Xunit;
 // Job 22: the results screen, started by name after a round whose results are saved.
 public class GameOverTests : Play
 {
-    // The round's saved results; the game had read the purse before the round ended.
+    // The results screen after a round: its saved results, and what the game holds in memory (the win, the
+    // purse it had read) before the scene's first frame.
     void Round(int win, params (string key, int value)[] saved)
     {
-        PlayerPrefs.FilePath = PrefsFile;
+        Start("GameOver");
         foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
         PlayerAccountDB.SetGameWinOrLose(win);
         _ = PlayerAccountDB.CoinCount + PlayerAccountDB.SpecailCoin;
@@ -22,7 +23,6 @@ public class GameOverTests : Play
         Round(1, ("BestLongTime", 65432), ("CurrentLongTime", 70005), ("CoinCount", 100), ("SpecailCoin", 20),
             ("WinCount", 2), ("PlayerDieCount", 1), ("TaskCannEW", 0), ("SettingLaunguage", 0));
         PlayerTimeCtrl.Instace.SaveTaskFinishTime();
-        Start("GameOver");
         Do("wait 0.1");
         string screen = Screen();
         Assert.Contains("BestText \"01:10:5\"", screen);
@@ -64,19 +64,16 @@ public class GameOverTests : Play
     public void RatingPromptComesOnDieCountsOfFiveNotOfFourAndOncePerDay()
     {
         Round(0, ("PlayerDieCount", 5));
-        Start("GameOver");
         Do("wait 0.1");
         Assert.Contains(Engine.LogLines, l => l.Contains("rating alert shown"));
         Assert.Equal(0, PlayerTimeCtrl.Instace.GetCommentDate());
 
         Round(0, ("PlayerDieCount", 10));
-        Start("GameOver");
         Do("wait 0.1");
         Assert.DoesNotContain(Engine.LogLines, l => l.Contains("rating alert shown"));
 
         Round(0, ("PlayerDieCount", 20), ("CanShowAlert", 0));
         PlayerPrefs.SetString("Today", DateTime.Now.AddDays(-1).ToString());
-        Start("GameOver");
         Do("wait 0.1");
         Assert.Contains(Engine.LogLines, l => l.Contains("强制广告"));
         Assert.DoesNotContain(Engine.LogLines, l => l.Contains("rating alert shown"));
@@ -87,7 +84,6 @@ public class GameOverTests : Play
     {
         Round(0, ("CoinCount", 100), ("CurrentTaskFinish", 1), ("AGetAward", 1), ("CurrentTaskAwardCoin", 12), ("TaskCannEW", 0));
         PlayerPrefs.SetString(PlayerTimeCtrl.SaveKey, DateTime.Now.AddHours(-2).ToString());
-        Start("GameOver");
         Do("wait 0.1");
         Assert.Equal("00:00:00", Text("DaoJiShiText"));
         Assert.Equal(1, PlayerAccountDB.TaskCannEW);
@@ -103,7 +99,6 @@ public class GameOverTests : Play
     public void FirstWinShowsTheFishRewardAndPaysNoSpecialCoins()
     {
         Round(1, ("SpecailCoin", 20), ("WinCount", 1));
-        Start("GameOver");
         Do("wait 2.5");
         Assert.Contains("AwardFish [AwardFish]", Screen());
         Assert.Null(Find("AwardSpecailCoin"));

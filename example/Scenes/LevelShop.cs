@@ -122,8 +122,8 @@ public static partial class Scenes
         g.m_DepthNumText = Txt("DepthValue", ui);
         g.m_NetNumText = Txt("NetValue", ui);
         g.m_LosNumText = Txt("OfflineValue", ui);
-        g.Depth_buySetValue = BuyButton("DepthUpgrade", ui, 1, g.ClickAddDepth, out g.m_DepthNeedText);
-        g.Net_buySetValue = BuyButton("NetUpgrade", ui, 2, g.ClickAddNet, out g.m_NetNeedText);
+        g.Depth_buySetValue = BuyButton("DepthUpgrade", ui, 2, g.ClickAddDepth, out g.m_DepthNeedText);
+        g.Net_buySetValue = BuyButton("NetUpgrade", ui, 1, g.ClickAddNet, out g.m_NetNeedText);
         g.Lost_buySetValue = BuyButton("OfflineUpgrade", ui, 3, g.ClickAddLostCoin, out g.m_LostNeedText);
         g.m_CoinPansent = Go("CoinPopups", game.transform).transform;
         g.m_CoinPrefab = CoinPopup("CoinPopup");
@@ -213,7 +213,7 @@ public static partial class Scenes
 
     }
 
-    // An upgrade button: BuySetValue shows can-buy / too dear / max / watch an ad.
+    // An upgrade button: BuySetValue shows can-buy / too dear / max / watch an ad (id 1 net, 2 depth, 3 offline).
     static BuySetValue BuyButton(string name, Transform parent, int id, UnityEngine.Events.UnityAction click, out Text needText)
     {
         GameObject go = Go(name, parent);

@@ -7,9 +7,6 @@ public static partial class Scenes
 {
     static partial void ShopAdPanels(ShopScene s)
     {
-        // BuySetValue reads the net's ad-offer flags for id 1 and the depth's for id 2.
-        s.Game.Net_buySetValue.id = 1;
-        s.Game.Depth_buySetValue.id = 2;
         s.Managers.GetComponent<LoginOut>().ShareText = "Look at the fish I caught!";
 
         // Offline earnings: the panel opens on return when coins were earned away.
