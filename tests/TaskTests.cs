@@ -75,8 +75,9 @@ public class TaskTests : Play
     [Fact] // 20
     public void TheLevelListOpensAtTheStartAndReturnsToTheFishingOrTheMainPage()
     {
-        Start("Level_SelectLevel");
-        Do("wait 0.1");
+        Start("Level_01");
+        Do("wait 0.1", "click Item1_Start", "wait 0.1");
+        Assert.Equal("Level_SelectLevel", Engine.ActiveScene);
         Assert.Equal("Catch 3 fish in one cast", Text("cell_1/Direction"));
         Assert.NotNull(Find("cell_1/NotFinish"));
         Assert.Equal("???", Text("cell_14/Direction"));
