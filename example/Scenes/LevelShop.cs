@@ -10,7 +10,6 @@ public static partial class Scenes
     public class ShopScene
     {
         public Transform Canvas, Managers, Ui;
-        public Camera Camera;
         public UI_GameController Game;
         public BgMove Bg;
         public Gou Gou;
@@ -34,9 +33,9 @@ public static partial class Scenes
 
     static void BuildShopCore(ShopScene s)
     {
-        s.Camera = Add<Camera>("Main Camera");
-        s.Camera.tag = "MainCamera";
-        s.Camera.orthographicSize = 5;
+        Camera camera = Add<Camera>("Main Camera");
+        camera.tag = "MainCamera";
+        camera.orthographicSize = 5;
         GameObject canvas = Go("Canvas");
         canvas.transform.localScale = Vector3.one * CanvasScale;
         Rect(canvas, 1080, 1920);

@@ -109,8 +109,6 @@ namespace UnityEngine
         internal static void AddRoot(GameObject go) { if (!go.m_IsAsset && !s_Roots.Contains(go)) s_Roots.Add(go); }
         internal static void RemoveRoot(GameObject go) { s_Roots.Remove(go); }
 
-        internal static void Activate(GameObject go) { Refresh(go); }
-
         // Brings each component's Awake / OnEnable / OnDisable state in line with the hierarchy.
         internal static void Refresh(GameObject go)
         {

@@ -84,7 +84,7 @@ namespace UnityEngine
                 if (pair.Key is Component src && !(src is Transform)) CopyFields(src, pair.Value, map);
             clone.transform.SetParent(parent, worldPositionStays);
             if (place != null) place(clone.transform);
-            Engine.Activate(clone);
+            Engine.Refresh(clone);
             return map[original];
         }
 
