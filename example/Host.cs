@@ -103,6 +103,7 @@ public static class Host
             case "pause": Engine.SendToAll("OnApplicationPause", true); return null;
             case "resume": Engine.SendToAll("OnApplicationPause", false); return null;
             case "scene": UnityEngine.SceneManagement.SceneManager.LoadScene(p[1]); Engine.Step(); return null;
+            case "select": return Select(p[1], int.Parse(p[2])) ? null : "no active dropdown " + p[1];
             case "show": return Show();
             case "prefs": return Prefs();
             default: return "unknown command " + p[0];
@@ -123,6 +124,16 @@ public static class Host
         GameObject go = Find(name, g => g.GetComponent<Button>() != null && g.GetComponent<Button>().isActiveAndEnabled);
         if (go == null) return false;
         go.GetComponent<Button>().Click();
+        Engine.Step();
+        return true;
+    }
+
+    // A pick from a dropdown's list: its value changes and its value-changed event fires.
+    public static bool Select(string name, int index)
+    {
+        GameObject go = Find(name, g => g.GetComponent<Dropdown>() != null && g.GetComponent<Dropdown>().isActiveAndEnabled);
+        if (go == null) return false;
+        go.GetComponent<Dropdown>().value = index;
         Engine.Step();
         return true;
     }
@@ -178,13 +189,32 @@ public static class Host
             sb.Append(' ', depth * 2).Append(go.name);
             Text t = go.GetComponent<Text>();
             if (t != null && t.enabled && t.text != "") sb.Append(" \"").Append(t.text.Replace("\n", "\\n")).Append('"');
+            if (t != null && t.enabled && t.mesh != null && go.GetComponent<BaseMeshEffect>() != null) sb.Append(CharacterPositions(t));
             Image img = go.GetComponent<Image>();
             if (img != null && img.enabled && img.sprite != null) sb.Append(" [").Append(img.sprite.name).Append(']');
+            AudioSource a = go.GetComponent<AudioSource>();
+            if (a != null)
+                sb.Append(" (audio ").Append(a.enabled ? "on" : "off").Append(", volume ").Append(a.volume.ToString(CultureInfo.InvariantCulture))
+                  .Append(", played ").Append(a.LastPlayed != null ? a.LastPlayed.name : "nothing").Append(')');
             Button b = go.GetComponent<Button>();
             if (b != null && b.enabled) sb.Append(" <button>");
             sb.Append('\n');
         }
         return sb.ToString().TrimEnd();
+    }
+
+    // Where a text's characters stand after its mesh effects: each line's left edges, lines split by " / ".
+    static string CharacterPositions(Text t)
+    {
+        var sb = new StringBuilder(" x:");
+        var v = new UIVertex();
+        for (int c = 0; c < t.text.Length && c * 4 < t.mesh.currentVertCount; c++)
+        {
+            if (t.text[c] == '\n') { sb.Append(" /"); continue; }
+            t.mesh.PopulateUIVertex(ref v, c * 4);
+            sb.Append(' ').Append(v.position.x.ToString(CultureInfo.InvariantCulture));
+        }
+        return sb.ToString();
     }
 
     public static string Prefs()

@@ -20,15 +20,11 @@ public class AdsTests : Play
         Do("resume", "wait 0.5");
     }
     // A round from the start of the scene, through the new-fish pictures.
-    void Round(bool pictures = true)
+    void Round()
     {
-        Do("wait 0.5");
-        Cast();
-        Do("wait 12");
-        while (pictures && Find("ContinueBtn") != null) Do("click ContinueBtn");
+        CastAndContinue();
         Do("wait 0.5");
     }
-    static string Text(string name) { return Find(name).GetComponent<Text>().text; }
     static bool Clickable(string name) { return Find(name).GetComponent<Button>().enabled; }
 
     [Fact]
@@ -171,8 +167,9 @@ public class AdsTests : Play
     public void ShareOnANewFishPictureAsksTheShareService()
     {
         Launch(null);
-        Round(false);
-        Do("click ShareBtn");
+        Do("wait 0.5");
+        Cast();
+        Do("wait 12.5", "click ShareBtn");
         Assert.Contains("ShareService: share asked on Facebook: Look at the fish I caught!", Engine.LogLines);
         Assert.Contains("Umeng event: Click_Share", Engine.LogLines);
     }

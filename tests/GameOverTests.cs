@@ -15,8 +15,6 @@ public class GameOverTests : Play
         _ = PlayerAccountDB.CoinCount + PlayerAccountDB.SpecailCoin;
     }
 
-    static string Text(string name) { return Find(name).GetComponent<UnityEngine.UI.Text>().text; }
-
     [Fact]
     public void ResultsShowTheRoundAndAWinPaysItsSpecialCoinsCountingUp()
     {

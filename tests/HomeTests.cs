@@ -7,16 +7,9 @@ using Xunit;
 public class HomeTests : Play
 {
     // A round from the scene's start: cast, the new-fish pictures, collect.
-    void Round()
+    void Round(float hold = 0.8f)
     {
-        Do("wait 0.5");
-        Cast();
-        Collect();
-    }
-    void Collect()
-    {
-        Do("wait 12");
-        while (Find("ContinueBtn") != null) Do("click ContinueBtn");
+        CastAndContinue(hold);
         Do("wait 1", "click CollectBtn", "wait 1");
     }
     // Progress saved before the scene wakes and reads it.
@@ -26,7 +19,6 @@ public class HomeTests : Play
         save();
         Start("Level_Shop", s => s.Seed = seed);
     }
-    static string Text(string name) { return Find(name).GetComponent<UnityEngine.UI.Text>().text; }
     static int Today { get { return (int)(DateTime.Now.Date.Ticks / TimeSpan.TicksPerDay); } }
 
     [Fact] // 10
@@ -82,10 +74,9 @@ public class HomeTests : Play
     public void ChristmasFishCaughtUnlocksAndTheTenthGivesFisherman52()
     {
         Launch(() => { for (int i = 0; i < 9; i++) LimitActivitySaveDB.SetListCount(i); }, 4);
-        Do("wait 0.5");
+        Do("wait 0.1");
         Assert.Equal("15  DAY", Text("ChristmasBtn/ChristmasDays"));
-        Cast(0.3f);
-        Collect();
+        Round(0.3f);
         Assert.Equal(10, LimitActivitySaveDB.GetList().Count);
         Assert.Contains("ActivityFishFly(Clone)\n      Fish [NewFishSprite_510]", Screen());
         Do("click ChristmasBtn", "wait 0.1");
@@ -111,6 +102,9 @@ public class HomeTests : Play
         Launch(() => PlayerPrefs.SetInt(LimitActivitySaveDB.StartDayKey, Today - 15));
         Do("wait 0.5");
         Assert.Null(Find("ChristmasBtn"));
+        // The sea's music plays again instead of the Christmas music.
+        Assert.Contains("Music (audio on, volume 0.5, played nothing)", Screen());
+        Assert.Contains("ChristmasMusic (audio off, ", Screen());
         Cast();
         Do("wait 3");
         Assert.NotNull(Find("Bg/SceneFish_1(Clone)"));

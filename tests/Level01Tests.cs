@@ -80,7 +80,7 @@ public class Level01Tests : Play
         Do("wait 0.1", "click Item2_Settings", "wait 0.1");
         Assert.Contains("Name \"Rabbit\"", Screen());
         Assert.Null(Find("TeamPan"));
-        Find("dropdownLan").GetComponent<Dropdown>().value = 1;
+        Do("select dropdownLan 1");
         Assert.Equal(1, PlayerAccountDB.SettingLaunguage);
         Assert.Contains("Name \"兔子\"", Screen());
         Do("click LanguageBtn");
@@ -143,26 +143,11 @@ public class Level01Tests : Play
     }
 
     [Fact] // 28
-    public void TextSpacingSpreadsEachLine()
+    public void TextSpacingSpreadsEachLineOfTheGuide()
     {
-        var go = new GameObject("Label");
-        go.AddComponent<Text>().text = "ab\ncd";
-        TextSpacing spacing = go.AddComponent<TextSpacing>();
-        spacing._textSpacing = 5;
-        var vh = new VertexHelper();
-        for (int c = 0; c < 5; c++) // one quad a character, the line break too
-        {
-            var quad = new UIVertex[4];
-            for (int k = 0; k < 4; k++) quad[k].position = new Vector3(c * 10 + k, 0, 0);
-            vh.AddUIVertexQuad(quad);
-        }
-        spacing.ModifyMesh(vh);
-        int[] moved = { 0, 1, 2, 0, 1 };
-        var v = new UIVertex();
-        for (int i = 0; i < 20; i++)
-        {
-            vh.PopulateUIVertex(ref v, i);
-            Assert.Equal(i / 4 * 10 + i % 4 + 5 * moved[i / 4], v.position.x, 3);
-        }
+        Start("MainScene");
+        Do("wait 0.1");
+        // Ten units a character and 4 more for each before it on its line; each line starts afresh.
+        Assert.Contains("Guide \"Guide\\nDrag the page up and down\" x: 0 14 28 42 56 / 0 14 28 42 56 70 84 98 112 126 140 154 168 182 196 210 224 238 252 266 280 294 308 322 336\n", Screen());
     }
 }

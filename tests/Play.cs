@@ -34,7 +34,17 @@ public abstract class Play : IDisposable
         Do("click TapBackground", "wait " + hold.ToString(System.Globalization.CultureInfo.InvariantCulture), "click TapBackground");
     }
 
+    // A cast from the scene's start, played out through the new-fish pictures to the round's end.
+    protected void CastAndContinue(float hold = 0.8f)
+    {
+        Do("wait 0.5");
+        Cast(hold);
+        Do("wait 12");
+        while (Find("ContinueBtn") != null) Do("click ContinueBtn");
+    }
+
     protected static string Screen() { return Host.Show(); }
+    protected static string Text(string name) { return Find(name)?.GetComponent<UnityEngine.UI.Text>().text; }
     protected static GameObject Find(string name) { return Host.Find(name); }
 
     public void Dispose()

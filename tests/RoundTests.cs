@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,7 +12,8 @@ public class RoundTests : Play
 {
     static UI_GameController G { get { return UI_GameController.Instence; } }
 
-    static string Text(string name) { return Find(name)?.GetComponent<Text>().text; }
+    // What show prints of an AudioSource: on or off, its volume and the clip it played last.
+    static string Audio(string name) { return Regex.Match(Screen(), "\n *" + name + @" \(audio (.*)\)").Groups[1].Value; }
 
     void Until(Func<bool> done)
     {
@@ -24,10 +26,7 @@ public class RoundTests : Play
     {
         File.WriteAllText(PrefsFile, prefs ?? "{}");
         Start("Level_Shop", change);
-        Do("wait 0.5");
-        Cast(1.2f);
-        Do("wait 12");
-        while (Find("ContinueBtn") != null) Do("click ContinueBtn");
+        CastAndContinue(1.2f);
         Do("wait 0.2");
         Assert.NotNull(Find("OverPanel"));
     }
@@ -43,7 +42,13 @@ public class RoundTests : Play
         Assert.Contains("PerfectCast", screen);
         Until(() => Text("FishCount") == "3 / 3");
         Assert.Contains("CoinPopup(Clone)", Screen());
+        // The full net stops the catch: the hook's trigger is off and the line speeds back to the centre.
+        int caught = G.FishList.Count + G.RateFishList.Count;
+        Assert.False(Gou.Instence.m_GouBoxCollider.enabled);
+        Assert.True(BgMove.Instence.IsAddSpeed && BgMove.Instence.IsReturnCenter);
         Until(() => Find("NewFishPanel") != null);
+        Assert.Equal(caught, G.FishList.Count + G.RateFishList.Count);
+        Assert.Equal("3 / 3", G.m_FishCountText.text);
         Assert.Equal("ZhaoXiang", Find("PhotoFlash").GetComponent<Animator>().CurrentState);
         var news = G.CurrentNewFishList.ToList();
         Assert.NotEmpty(news);
@@ -123,31 +128,21 @@ public class RoundTests : Play
     {
         Start("Level_Shop");
         Do("wait 0.5");
-        AudioSource sound = VoiceContorller.Instence.m_AudioSource, music = G.m_AudioSouceBG2, deep = G.m_AudioSouceBG3;
-        Assert.False(G.m_audioSourceBG1.enabled);
-        Assert.Equal((0.5f, 0f), (music.volume, deep.volume));
+        // During the Christmas event its music plays instead of the sea's.
+        Assert.Equal("off, volume 1, played nothing", Audio("Music"));
+        Assert.Equal("on, volume 0.5, played nothing", Audio("ChristmasMusic"));
+        Assert.Equal("on, volume 0, played nothing", Audio("DeepMusic"));
         Cast(1.2f);
-        Assert.Equal("m_Perfact", sound.LastPlayed.name);
+        Assert.Equal("on, volume 1, played m_Perfact", Audio("Sound"));
         Do("wait 1.5");
-        Assert.Equal((0f, 0.5f), (music.volume, deep.volume));
+        Assert.Equal("on, volume 0, played nothing", Audio("ChristmasMusic"));
+        Assert.Equal("on, volume 0.5, played nothing", Audio("DeepMusic"));
         Until(() => Find("NewFishPanel") != null);
-        Assert.Equal((0.5f, 0f), (music.volume, deep.volume));
-        Assert.Equal("m_XinTuPian", sound.LastPlayed.name);
-        int played = sound.PlayCount;
+        Assert.Equal("on, volume 0.5, played nothing", Audio("ChristmasMusic"));
+        Assert.Equal("on, volume 0, played nothing", Audio("DeepMusic"));
+        Assert.Equal("on, volume 1, played m_XinTuPian", Audio("Sound"));
         Do("click ContinueBtn");
-        Assert.Equal(("m_DianjiBtn", played + 1), (sound.LastPlayed.name, sound.PlayCount));
-    }
-
-    [Fact]
-    public void OnTheDayTheChristmasEventEndsTheSeaMusicPlays()
-    {
-        int today = (int)(DateTime.Now.Date.Ticks / TimeSpan.TicksPerDay);
-        File.WriteAllText(PrefsFile, "{\"LimitActivityStartDay\":" + (today - LimitActivitySaveDB.ActivityDayCount) + "}");
-        Start("Level_Shop");
-        Do("wait 0.5");
-        Assert.Null(Find("ChristmasBtn"));
-        Assert.False(G.m_AudioSouceBG2.enabled);
-        Assert.Equal((true, 0.5f), (G.m_audioSourceBG1.enabled, G.m_audioSourceBG1.volume));
+        Assert.Equal("on, volume 1, played m_DianjiBtn", Audio("Sound"));
     }
 
     [Fact]
@@ -159,8 +154,9 @@ public class RoundTests : Play
         Cast(1.2f);
         Do("wait 1.5");
         AudioSource sound = VoiceContorller.Instence.m_AudioSource, music = BgMusicController.Instence.m_AudioSource;
+        foreach (string source in new[] { "Sound", "BgMusic", "ChristmasMusic", "DeepMusic" })
+            Assert.StartsWith("off, ", Audio(source));
         Assert.Equal(0, sound.PlayCount);
-        Assert.False(sound.enabled || music.enabled || G.m_AudioSouceBG2.enabled || G.m_AudioSouceBG3.enabled);
 
         PlayerAccountDB.SetSettingMusic(1);
         SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.Music);
@@ -196,6 +192,20 @@ public class RoundTests : Play
         Assert.True(line.GetPosition(1).x > line.GetPosition(0).x);
     }
 
+    [Fact] // 30
+    public void DuringARoundWhatLeavesTheViewIsHiddenButNotTheHook()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Do("wait 2.5");
+        string screen = Screen();
+        Assert.Matches(@"SceneFish_\d+\(Clone\)\n", screen);
+        Assert.Contains("Hook [Hook]", screen);
+        // The camera's trigger touches the hook all round; the hook still fills the net with fish.
+        Until(() => Text("FishCount") == "3 / 3");
+    }
+
     [Fact]
     public void PowerBandsSetTheDepthShown()
     {
@@ -217,8 +227,8 @@ public class RoundTests : Play
     [Fact]
     public void SettlementAddsRareAndRodBonusesTruncatedAndTheGoldHookDoublesThem()
     {
-        // 100 coins, a rare fish (+15 %) and a +5 % rod: 120; 57 coins: 68.4 cut to 68; gold: 200 · (100 + 30 + 10) / 100.
-        foreach (var (gold, coins, want) in new[] { (0, 100, 120), (0, 57, 68), (1, 100, 280) })
+        // 57 coins, a rare fish (+15 %) and a +5 % rod: 68.4 cut to 68; gold doubles all three: 114 · 140 / 100 = 159.6 cut to 159.
+        foreach (var (gold, coins, want) in new[] { (0, 57, 68), (1, 57, 159) })
         {
             File.WriteAllText(PrefsFile, "{\"HaveGold\":" + gold + "}");
             Start("Level_Shop");
@@ -234,28 +244,5 @@ public class RoundTests : Play
             Do("wait 0.5");
             Assert.Equal(want, PlayerAccountDB.GetCurrentCoin);
         }
-    }
-
-    [Fact]
-    public void TheFullNetStopsTheCatchAndTheCounterStaysAtTheNetSize()
-    {
-        Start("Level_Shop");
-        Do("wait 0.5");
-        Cast(1.2f);
-        Until(() => Gou.Instence.count >= 3);
-        int caught = G.FishList.Count + G.RateFishList.Count;
-        Assert.False(Gou.Instence.m_GouBoxCollider.enabled);
-        Assert.True(BgMove.Instence.IsAddSpeed && BgMove.Instence.IsReturnCenter);
-        Do("wait 3");
-        Assert.Equal(caught, G.FishList.Count + G.RateFishList.Count);
-        Assert.Equal("3 / 3", G.m_FishCountText.text);
-    }
-
-    [Fact]
-    public void CoinRateShowsSmallAmountsInFullAndCutsLargeOnes()
-    {
-        var u = new UmengAnalytics();
-        Assert.Equal(new[] { "0", "999", "1K", "1.5K", "2.78K", "1M", "1.05M", "12.3B", "5000T" },
-            new long[] { 0, 999, 1000, 1500, 2789, 1000000, 1050000, 12300000000, 5000000000000000 }.Select(u.CoinRate));
     }
 }

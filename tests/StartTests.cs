@@ -19,10 +19,7 @@ public class StartTests : Play
     public void ARoundsCoinsAndFishOutliveARestart()
     {
         Start("Level_Shop");
-        Do("wait 0.5");
-        Cast(1.2f);
-        Do("wait 12");
-        while (Find("ContinueBtn") != null) Do("click ContinueBtn");
+        CastAndContinue(1.2f);
         Do("wait 0.2", "click CollectBtn", "wait 1");
         long coins = PlayerAccountDB.GetAllCoin;
         var fish = OwnFisnIdDB.Instance.GetDict();

@@ -5,7 +5,6 @@ using Xunit;
 
 public class StoreTests : Play
 {
-    static string Text(string name) { return Find(name).GetComponent<Text>().text; }
     static string BuyText() { return Text("RoleBuyText"); }
 
     [Fact] // 7

@@ -6,8 +6,6 @@ using Xunit;
 // Jobs 8, 9 and 20: daily tasks and achievements, level tasks and the level list.
 public class TaskTests : Play
 {
-    static string Text(string name) { return Find(name).GetComponent<UnityEngine.UI.Text>().text; }
-
     [Fact] // 8
     public void PlayMakesTasksClaimableOneClaimPaysClaimAllAfterAnAdPaysDoubleANewDayBringsNewTasks()
     {

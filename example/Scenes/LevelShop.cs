@@ -36,6 +36,9 @@ public static partial class Scenes
         Camera camera = Add<Camera>("Main Camera");
         camera.tag = "MainCamera";
         camera.orthographicSize = 5;
+        // The camera's screen-sized trigger: what leaves the view is hidden, what enters is shown (not the hook).
+        camera.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(1080, 1920) * CanvasScale;
+        camera.gameObject.AddComponent<ControllerCameraCollider>();
         GameObject canvas = Go("Canvas");
         canvas.transform.localScale = Vector3.one * CanvasScale;
         Rect(canvas, 1080, 1920);
@@ -178,6 +181,7 @@ public static partial class Scenes
         ctrl.m_ShouObj = s.Bg.m_ShouZhiYinObj;
         rope.m_ctrl = ctrl;
         GameObject hook = Img("Hook", end, "Hook").gameObject;
+        hook.tag = "YuGou";
         Rect(hook, 120, 120);
         s.Gou = hook.AddComponent<Gou>();
         s.Gou.m_GouBoxCollider = hook.AddComponent<BoxCollider2D>();

@@ -77,7 +77,8 @@ public static partial class Scenes
         drag.SetBgObj = Go("SetBg", ui, false);
         drag.BgMove = Rect(Go("BgMove", drag.transform), 1080, 2400);
         drag.BgMove.localPosition = new Vector3(0, 151, 0);
-        Txt("Guide", drag.BgMove, "Guide");
+        // The guide's text, its letters spread by a TextSpacing.
+        Txt("Guide", drag.BgMove, "Guide\nDrag the page up and down").gameObject.AddComponent<TextSpacing>()._textSpacing = 4;
         Btn("TuiChu", guide.transform, drag.TuiChuClick);
         Btn("ShouYeTuiChu", guide.transform, drag.ShouYeTuiChuClick);
     }

@@ -100,7 +100,8 @@ namespace UnityEngine
             set
             {
                 s_Path = value;
-                s_Values = value != null && File.Exists(value)
+                // An empty file (as mktemp makes it) holds no saved values.
+                s_Values = value != null && File.Exists(value) && new FileInfo(value).Length > 0
                     ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(value))
                     : new Dictionary<string, JsonElement>();
             }

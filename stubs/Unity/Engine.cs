@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -30,6 +31,19 @@ namespace UnityEngine
         public static string ActiveScene { get; private set; } = "";
 
         class Invocation { public MonoBehaviour target; public string method; public float at, repeat; }
+
+        // The main thread's context counts the game's async void operations under way (a connection being
+        // made or read), as .NET tells a context of them. Frames run as fast as they can, but while one is
+        // under way they keep pace with the wall clock, so what the other side sends comes in the game time
+        // it would take.
+        sealed class MainThreadContext : SynchronizationContext
+        {
+            int m_Operations;
+            public bool Busy { get { return Volatile.Read(ref m_Operations) > 0; } }
+            public override void OperationStarted() { Interlocked.Increment(ref m_Operations); }
+            public override void OperationCompleted() { Interlocked.Decrement(ref m_Operations); }
+        }
+        static MainThreadContext s_Context;
 
         // ---- host surface ----
         public static void RegisterScene(string name, Action build) { s_Scenes[name] = build; }
@@ -60,6 +74,8 @@ namespace UnityEngine
             s_PendingScene = null; ActiveScene = ""; Quit = false; s_Loading = false;
             Time.time = 0; Time.frameCount = 0;
             Input.Clear();
+            s_Context = new MainThreadContext();
+            SynchronizationContext.SetSynchronizationContext(s_Context);
         }
 
         public static void LoadScene(string name)
@@ -82,6 +98,7 @@ namespace UnityEngine
 
         public static void Step()
         {
+            if (s_Context != null && s_Context.Busy) Thread.Sleep((int)(FrameTime * 1000));
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.unscaledDeltaTime = FrameTime;
             Time.time += Time.deltaTime;

@@ -110,6 +110,7 @@ namespace UnityEngine.UI
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
         public virtual void SetNativeSize() { }
         public virtual void SetAllDirty() { }
+        public virtual void SetVerticesDirty() { }
     }
 
     public class MaskableGraphic : Graphic { }
@@ -121,7 +122,34 @@ namespace UnityEngine.UI
         [SerializeField] string m_Text = "";
         public int fontSize = 14;
         public TextAnchor alignment;
-        public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+        public virtual string text
+        {
+            get { return m_Text; }
+            set { value = value ?? ""; if (m_Text == value) return; m_Text = value; SetVerticesDirty(); }
+        }
+
+        // The plain layout: each character CharWidth wide, each line LineHeight below the one before.
+        public const float CharWidth = 10, LineHeight = 20;
+        // The mesh last built: a quad a character (a line break too, with no width), then the object's
+        // enabled mesh effects on it.
+        public VertexHelper mesh { get; private set; }
+        protected override void OnEnable() { SetVerticesDirty(); }
+        // Unity rebuilds a dirty graphic before the frame is drawn; with no renderer this rebuilds at once.
+        public override void SetVerticesDirty()
+        {
+            if (!isActiveAndEnabled) return;
+            var vh = new VertexHelper();
+            int line = 0, column = 0;
+            foreach (char c in m_Text)
+            {
+                float x = column * CharWidth, y = -line * LineHeight, w = c == '\n' ? 0 : CharWidth;
+                vh.AddUIVertexQuad(new[] { Vert(x, y - LineHeight), Vert(x, y), Vert(x + w, y), Vert(x + w, y - LineHeight) });
+                if (c == '\n') { line++; column = 0; } else column++;
+            }
+            foreach (BaseMeshEffect effect in GetComponents<BaseMeshEffect>()) if (effect.IsActive()) effect.ModifyMesh(vh);
+            mesh = vh;
+        }
+        UIVertex Vert(float x, float y) { return new UIVertex { position = new Vector3(x, y, 0), color = color }; }
     }
 
     public class Image : MaskableGraphic
@@ -251,6 +279,9 @@ namespace UnityEngine.UI
 
     public abstract class BaseMeshEffect : UIBehaviour
     {
+        // As in Unity, turning an effect on or off makes its graphic rebuild the mesh.
+        protected override void OnEnable() { GetComponent<Graphic>()?.SetVerticesDirty(); }
+        protected override void OnDisable() { GetComponent<Graphic>()?.SetVerticesDirty(); }
         public abstract void ModifyMesh(VertexHelper vh);
     }
 }
