@@ -162,8 +162,12 @@ public class TaskTests : Play
         Assert.Equal(1000, DayTaskSaveDB.GetDayTaskICoin);
 
         PlayerPrefs.SetString("Today", DateTime.Today.AddSeconds(-1).ToString());
-        Start("Level_Shop", s => s.Seed = 2);
-        Do("wait 1", "click TaskBtn", "wait 0.3");
+        PlayerAccountDB.SetAllCoin(1000);
+        Start("Level_Shop", s => s.Seed = 6);
+        // At once on the new day: today's tasks and reward are set, and a net upgrade counts and is kept.
+        Do("wait 0.1", "click NetUpgradeBtn", "click TaskBtn", "wait 0.5");
+        Assert.Equal("Upgrade the net once 1/1", Text("DayTask2/Direction") + " " + Text("DayTask2/Progress"));
+        Assert.Equal(1, DayTaskSaveDB.GetUpNet);
         Assert.Equal(0, DayTaskSaveDB.GetAllPerfact);
         Assert.Equal(0, DayTaskSaveDB.GetFirstDayTaskIdFinish);
         Assert.Equal(UI_GameController.Instence.LengthNeedMoney, DayTaskSaveDB.GetDayTaskICoin);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 每日任务：today's three tasks from the day-task table. A new day picks three new tasks, clears
+/// Daily tasks: today's three tasks from the day-task table. A new day picks three new tasks, clears
 /// their counters and claimed flags and sets the reward from currentAwardMoney.
 /// </summary>
 public class ControllerDayTask : MonoBehaviour
@@ -23,9 +23,9 @@ public class ControllerDayTask : MonoBehaviour
 
     void Start()
     {
-        ReadDayTask();
-        // 等 UI_GameController 算出 currentAwardMoney (0.1s) 之后再检查是否新的一天
-        Invoke("LoadDayTaskDB", 0.5f);
+        // 先算出 currentAwardMoney，再检查是否新的一天（在打开任务面板和升级之前）
+        UI_GameController.Instence.SetTextNumber();
+        LoadDayTaskDB();
     }
 
     /// <summary>
@@ -100,8 +100,7 @@ public class ControllerDayTask : MonoBehaviour
     }
 
     /// <summary>
-    /// 增加该类型任务的完成次数. The special-fish counter serves both CapthSpecailFish (raised by
-    /// Gou) and OpenGoldFish (read by DayTaskItem).
+    /// 增加该类型任务的完成次数
     /// </summary>
     public void CheckDayTaskFinishCount(int count, e_taskType type)
     {
@@ -133,7 +132,7 @@ public class ControllerDayTask : MonoBehaviour
         {
             DayTaskSaveDB.SetAllOpenBox(count);
         }
-        else if (type == e_taskType.CapthSpecailFish || type == e_taskType.OpenGoldFish)
+        else if (type == e_taskType.CapthSpecailFish)
         {
             DayTaskSaveDB.SetAllSpecailFishCount(count);
         }

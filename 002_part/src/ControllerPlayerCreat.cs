@@ -8,8 +8,6 @@ public class ControllerPlayerCreat : MonoBehaviour
 {
     public static ControllerPlayerCreat Instence = null;
 
-    public List<GameObject> PlayerParentList = new List<GameObject>();//渔夫 50、51、52 的父物体
-
     void Awake()
     {
         Instence = this;
@@ -22,6 +20,7 @@ public class ControllerPlayerCreat : MonoBehaviour
 
     public void CreatPlayer()
     {
+        List<GameObject> PlayerParentList = UI_GameController.Instence.PlayerParentList;//渔夫 50、51、52 的父物体
         int id = PlayerAccountDB.GetCurrentPlayerId;
         int index = id - 50;
         for (int i = 0; i < PlayerParentList.Count; i++)

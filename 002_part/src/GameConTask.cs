@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 关卡任务：the level task after PlayerAccountDB's finished id, its targets and progress. Gou,
+/// Level tasks: the task after PlayerAccountDB's finished id, its targets and progress. Gou,
 /// ClickEnegy, SortFishList and BgMove.LoadAd raise the progress and call CheckTaskRate.
 /// </summary>
 public class GameConTask : MonoBehaviour
@@ -65,7 +65,7 @@ public class GameConTask : MonoBehaviour
     }
 
     /// <summary>
-    /// 检查任务进度. Nothing counts while a finished task waits to be claimed (TaskGot 0) or when no
+    /// Checks the task's progress. Nothing counts while a finished task waits to be claimed (TaskGot 0) or when no
     /// task is left in the table (Id 0).
     /// </summary>
     public void CheckTaskRate()
@@ -103,15 +103,12 @@ public class GameConTask : MonoBehaviour
             PlayerAccountDB.SetFinishTaskId();
             PlayerAccountDB.SetTaskGot(0);
             PlayerAccountDB.SetCurrentTaskFinish(1);
-            // SetTaskFinishCount adds to its static field, so the saved count is read first.
-            int finishCount = TaskFinishDB.GetTaskFinishCount;
-            TaskFinishDB.SetTaskFinishCount(1);
-            Debug.Log("完成任务 " + Info.Id + "，共完成 " + (finishCount + 1));
+            Debug.Log("完成任务 " + Info.Id);
         }
     }
 
     /// <summary>
-    /// 主界面任务说明: the finished task while its reward is unclaimed, else the current task.
+    /// The main screen's task text: the finished task while its reward is unclaimed, else the current task.
     /// </summary>
     public void SetTaskText()
     {

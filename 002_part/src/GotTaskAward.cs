@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 领取任务奖励弹窗: shows the reward text; its button pays through the daily item, the
+/// The claim-reward dialog: shows the reward text; its button pays through the daily item, the
 /// achievement item, or the task panel's claim-all, then closes.
 /// </summary>
 public class GotTaskAward : MonoBehaviour

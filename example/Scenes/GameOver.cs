@@ -8,6 +8,7 @@ public static partial class Scenes
     {
         Add<LoadGameConfigDB>("LoadGameConfigDB");
         Add<VoiceContorller>("VoiceContorller");
+        Add<UnityStoreKitMgr>("UnityStoreKitMgr");
         var over = Add<GameOver>("GameOver");
         Transform t = over.transform;
         over.m_Canvas = t;

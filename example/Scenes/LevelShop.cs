@@ -139,12 +139,11 @@ public static partial class Scenes
         // The fishermen: 50, 51, 52, each with a child per rod id holding its four poses.
         Transform players = Go("Players", game.transform).transform;
         g.m_Player = Go("NoPlayer", players, false);
-        var creat = m.gameObject.AddComponent<ControllerPlayerCreat>();
+        m.gameObject.AddComponent<ControllerPlayerCreat>();
         for (int id = 50; id <= 52; id++)
         {
             GameObject parent = Go("Fisherman" + id, players, false);
             g.PlayerParentList.Add(parent);
-            creat.PlayerParentList.Add(parent);
             for (int rod = 0; rod <= 14; rod++)
             {
                 GameObject holder = Go("Rod" + rod, parent.transform, false);

@@ -128,9 +128,8 @@ public static partial class Scenes
         drag.StartGameBtn = Go("FishStartMask", k, false);
         Btn("BuyFishBtn", k, bug.OnClickBug);
         Btn("CloseFishBoxBtn", k, drag.TuichuKuang);
-        var onShow = new List<int>();
-        foreach (GameFishDataTableInfo info in Resources.Load<GameFishDataTable>("GameFishDataTable").FishDataTable)
-            if (info.Id < 500 && info.m_FishEnum != FishEnum.BaoXiang && info.m_FishEnum != FishEnum.Obstacle) onShow.Add(info.Id);
+        // The fish on show: the scene's Inspector data.
+        var onShow = new List<int> { 1, 2, 3, 4, 5, 6, 7, 8, 60, 101, 102, 103, 104 };
         Transform fishes = Go("ShopFishes", k).transform;
         for (int id = 1; id <= onShow[onShow.Count - 1]; id++)
         {

@@ -73,7 +73,7 @@ public static partial class Scenes
             a.m_DayTaskText = tp.m_achiveTitle.gameObject;
             a.m_CoinAnimator = tp.m_CoinAnimator;
             a.m_TaskPanel = p;
-            // Claim-all counts finished tasks, then refreshes the "finish level tasks" achievement.
+            // Claim-all counts finished tasks, then refreshes the "claim task rewards" achievement.
             if (a.SelfId == 6) tp.m_FinishTaskItem = a;
         }
     }

@@ -1,3 +1,4 @@
+// Stands in for the store-rating plugin (App Store review on iOS, a rating alert elsewhere): the store is outside code this machine lacks; each request is only logged.
 using UnityEngine;
 
 /// <summary>
@@ -5,25 +6,11 @@ using UnityEngine;
 /// </summary>
 public class UnityStoreKitMgr : MonoBehaviour
 {
-    private static UnityStoreKitMgr instance = null;
-    /// <summary>
-    /// GameOver asks for it too, so a scene without one gets one made here.
-    /// </summary>
-    public static UnityStoreKitMgr Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new GameObject("UnityStoreKitMgr").AddComponent<UnityStoreKitMgr>();
-            }
-            return instance;
-        }
-    }
+    public static UnityStoreKitMgr Instance = null;
 
     void Awake()
     {
-        instance = this;
+        Instance = this;
     }
 
     //是否 iOS 系统（可直接请求商店评分）
