@@ -11,7 +11,6 @@ namespace Spine
 
     public class TrackEntry
     {
-        public int TrackIndex;
         public Animation Animation;
         public bool Loop;
         public float TrackTime;
@@ -32,7 +31,7 @@ namespace Spine
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
             if (animationName == null) throw new ArgumentNullException("animationName");
-            TrackEntry entry = new TrackEntry { TrackIndex = trackIndex, Animation = new Animation { Name = animationName }, Loop = loop };
+            TrackEntry entry = new TrackEntry { Animation = new Animation { Name = animationName }, Loop = loop };
             tracks[trackIndex] = entry;
             return entry;
         }

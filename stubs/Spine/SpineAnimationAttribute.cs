@@ -6,11 +6,6 @@ namespace Spine.Unity
     [AttributeUsage(AttributeTargets.Field)]
     public class SpineAnimationAttribute : Attribute
     {
-        public string startsWith;
-
-        public SpineAnimationAttribute(string startsWith = "")
-        {
-            this.startsWith = startsWith;
-        }
+        public SpineAnimationAttribute(string startsWith = "") { }
     }
 }

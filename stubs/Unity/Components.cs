@@ -8,9 +8,6 @@ namespace UnityEngine
 {
     public class Collider2D : Behaviour
     {
-        [SerializeField] Vector2 m_Offset;
-        public bool isTrigger = true;
-        public Vector2 offset { get { return m_Offset; } set { m_Offset = value; } }
         internal virtual Vector2 Size { get { return Vector2.zero; } }
         // World-space box: the collider's corners through the transform.
         internal Rect Bounds()
@@ -19,7 +16,7 @@ namespace UnityEngine
             float xMin = float.MaxValue, yMin = float.MaxValue, xMax = float.MinValue, yMax = float.MinValue;
             for (int i = 0; i < 4; i++)
             {
-                Vector3 p = transform.TransformPoint(new Vector3(m_Offset.x + (i % 2 == 0 ? -h.x : h.x), m_Offset.y + (i < 2 ? -h.y : h.y), 0));
+                Vector3 p = transform.TransformPoint(new Vector3(i % 2 == 0 ? -h.x : h.x, i < 2 ? -h.y : h.y, 0));
                 xMin = Math.Min(xMin, p.x); xMax = Math.Max(xMax, p.x); yMin = Math.Min(yMin, p.y); yMax = Math.Max(yMax, p.y);
             }
             return new Rect(xMin, yMin, xMax - xMin, yMax - yMin);
@@ -29,7 +26,6 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         [SerializeField] Vector2 m_Size = Vector2.one;
-        public Vector2 size { get { return m_Size; } set { m_Size = value; } }
         internal override Vector2 Size { get { return m_Size; } }
         // Like the editor fitting a new collider to its graphic: a sized rect gives the collider its size.
         internal void FitToRect()
@@ -39,18 +35,11 @@ namespace UnityEngine
         }
     }
 
-    public class Rigidbody2D : Component { }
-
     public class Animator : Behaviour
     {
         [SerializeField] string m_State = "";
         public string CurrentState { get { return m_State; } }
-        public float speed = 1;
         public void Play(string stateName) { m_State = stateName; }
-        public void Play(string stateName, int layer) { m_State = stateName; }
-        public void Play(string stateName, int layer, float normalizedTime) { m_State = stateName; }
-        public void SetTrigger(string name) { m_State = name; }
-        public void SetBool(string name, bool value) { }
     }
 
     public class AudioClip : Object { }
@@ -60,37 +49,21 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool loop;
-        public bool mute;
-        public bool isPlaying { get; private set; }
         public AudioClip LastPlayed { get; private set; }
         public int PlayCount { get; private set; }
-        public void Play() { if (!isActiveAndEnabled) return; isPlaying = true; LastPlayed = clip; PlayCount++; }
+        public void Play() { if (!isActiveAndEnabled) return; LastPlayed = clip; PlayCount++; }
         public void PlayOneShot(AudioClip c) { if (!isActiveAndEnabled) return; LastPlayed = c; PlayCount++; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
     }
 
     public class Camera : Behaviour
     {
         public float orthographicSize = -1;
-        public static Camera main
-        {
-            get { foreach (GameObject r in Engine.Roots()) { var c = r.GetComponentInChildren<Camera>(); if (c != null && c.CompareTag("MainCamera")) return c; } return null; }
-        }
         // Orthographic; by default one world unit is one screen pixel around the camera's position.
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float size = orthographicSize > 0 ? orthographicSize : Screen.height / 2f, k = size / (Screen.height / 2f);
             Vector3 c = transform.position;
             return new Vector3(c.x + (p.x - Screen.width / 2f) * k, c.y + (p.y - Screen.height / 2f) * k, p.z);
-        }
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            float size = orthographicSize > 0 ? orthographicSize : Screen.height / 2f, k = size / (Screen.height / 2f);
-            Vector3 c = transform.position;
-            return new Vector3((p.x - c.x) / k + Screen.width / 2f, (p.y - c.y) / k + Screen.height / 2f, p.z);
         }
     }
 
@@ -103,23 +76,15 @@ namespace UnityEngine
     }
 
     public class Sprite : Object { }
-    public class Material : Object
-    {
-        public Color color = Color.white;
-        public Material() { }
-        public Material(Material source) { color = source.color; name = source.name; }
-    }
+    public class Material : Object { }
 }
 
 namespace UnityEngine.Playables
 {
-    public enum PlayState { Paused, Playing }
     public class PlayableDirector : Behaviour
     {
-        public PlayState state { get; private set; }
         public int PlayCount { get; private set; }
-        public void Play() { state = PlayState.Playing; PlayCount++; }
-        public void Stop() { state = PlayState.Paused; }
+        public void Play() { PlayCount++; }
     }
 }
 

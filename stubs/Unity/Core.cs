@@ -15,8 +15,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static int frameCount { get; internal set; }
-        public static float timeScale = 1f;
     }
 
     public enum KeyCode
@@ -34,7 +32,6 @@ namespace UnityEngine
         public static Vector3 mousePosition;
 
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-        public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && s_MouseDown; }
         public static bool GetMouseButton(int button) { return button == 0 && s_MouseHeld; }
 
@@ -61,15 +58,12 @@ namespace UnityEngine
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor { get { return false; } }
         public static void Quit() { Debug.Log("Application.Quit"); Engine.Quit = true; }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier = "standin-device";
-        public static string deviceModel = "standin";
     }
 
     public static class Debug
@@ -85,7 +79,6 @@ namespace UnityEngine
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
     }
 
     // Saved values live in a JSON file; the host names the file (PlayerPrefs.FilePath).
@@ -113,15 +106,9 @@ namespace UnityEngine
         static bool Get(string key, JsonValueKind kind, out JsonElement e) { return s_Values.TryGetValue(key, out e) && e.ValueKind == kind; }
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, JsonValueKind.Number, out var e) && e.TryGetInt32(out int v) ? v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0) { return Get(key, JsonValueKind.Number, out var e) ? e.GetSingle() : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return Get(key, JsonValueKind.String, out var e) ? e.GetString() : defaultValue; }
         public static void SetInt(string key, int value) { Put(key, value); }
-        public static void SetFloat(string key, float value) { Put(key, value); }
         public static void SetString(string key, string value) { Put(key, value); }
-        public static bool HasKey(string key) { return s_Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { s_Values.Remove(key); Put("", 0); s_Values.Remove(""); }
-        public static void DeleteAll() { s_Values.Clear(); Save(); }
-        public static void Save() { if (s_Path != null) File.WriteAllText(s_Path, JsonSerializer.Serialize(s_Values)); }
         public static IEnumerable<KeyValuePair<string, string>> All()
         {
             foreach (var kv in s_Values) yield return new KeyValuePair<string, string>(kv.Key, kv.Value.ToString());
@@ -206,22 +193,11 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-    }
-
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get { return true; } }
-        public bool allowSceneActivation = true;
-    }
+    public class AsyncOperation : YieldInstruction { }
 
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { Engine.LoadScene(sceneName); }
-        public static void LoadScene(int sceneBuildIndex) { Debug.LogError("Scenes are loaded by name here"); }
         public static AsyncOperation LoadSceneAsync(string sceneName) { Engine.LoadScene(sceneName); return new AsyncOperation(); }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene }; }
     }
 }

@@ -33,7 +33,6 @@ namespace UnityEngine
 
         // ---- host surface ----
         public static void RegisterScene(string name, Action build) { s_Scenes[name] = build; }
-        public static bool HasScene(string name) { return s_Scenes.ContainsKey(name); }
         public static void RegisterAsset(string name, Object asset)
         {
             if (asset is GameObject go) MakeAsset(go);
@@ -58,7 +57,7 @@ namespace UnityEngine
             s_Roots.Clear(); s_Scenes.Clear(); s_Assets.Clear(); s_PendingStart.Clear(); s_Destroy.Clear();
             s_Invokes.Clear(); s_Coroutines.Clear(); s_Touching.Clear(); LogLines.Clear();
             s_PendingScene = null; ActiveScene = ""; Quit = false; s_Loading = false;
-            Time.time = 0; Time.frameCount = 0;
+            Time.time = 0;
             Input.Clear();
         }
 
@@ -82,17 +81,15 @@ namespace UnityEngine
 
         public static void Step()
         {
-            Time.deltaTime = FrameTime * Time.timeScale;
+            Time.deltaTime = FrameTime;
             Time.unscaledDeltaTime = FrameTime;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
             RunStarts();
             CheckTriggers();
             foreach (Component c in Running()) if (c.m_Started) Call(c, "Update");
             RunInvokes();
-            RunCoroutines(false);
+            RunCoroutines();
             foreach (Component c in Running()) if (c.m_Started) Call(c, "LateUpdate");
-            RunCoroutines(true);
             RunDestroys();
             Input.EndFrame();
             SwitchScene();
@@ -202,7 +199,7 @@ namespace UnityEngine
             if (s_PendingScene == null) return;
             string name = s_PendingScene;
             s_PendingScene = null;
-            foreach (GameObject root in s_Roots.ToArray()) if (!root.m_KeepOnLoad) DestroyNow(root);
+            foreach (GameObject root in s_Roots.ToArray()) DestroyNow(root);
             s_Touching.Clear();
             ActiveScene = name;
             s_Loading = true;
@@ -241,11 +238,7 @@ namespace UnityEngine
         }
         internal static void CancelInvoke(MonoBehaviour target, string method)
         {
-            s_Invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour target, string method)
-        {
-            return s_Invokes.Exists(i => i.target == (object)target && i.method == method);
+            s_Invokes.RemoveAll(i => i.target == (object)target && i.method == method);
         }
         static void RunInvokes()
         {
@@ -261,47 +254,27 @@ namespace UnityEngine
         // ---- coroutines ----
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { m_Owner = owner, m_Root = routine };
-            co.m_Stack.Push(routine);
-            if (!owner.gameObject.activeInHierarchy) { co.m_Done = true; return co; }
+            var co = new Coroutine { m_Owner = owner, m_Routine = routine };
+            if (!owner.gameObject.activeInHierarchy) return co;
             s_Coroutines.Add(co);
             Advance(co);
             return co;
         }
-        internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
-        {
-            foreach (Coroutine co in s_Coroutines.FindAll(c => c.m_Owner == owner && which(c))) { co.m_Done = true; s_Coroutines.Remove(co); }
-        }
-        static void RunCoroutines(bool endOfFrame)
+        static void RunCoroutines()
         {
             foreach (Coroutine co in s_Coroutines.ToArray())
             {
-                if (co.m_Done || !s_Coroutines.Contains(co)) continue;
-                if (endOfFrame != co.m_Stack.Peek() is EndOfFrameMarker) continue;
-                if (co.m_WaitFor != null && !co.m_WaitFor.m_Done) continue;
+                if (!s_Coroutines.Contains(co)) continue;
                 if (co.m_ResumeAt > Time.time + 1e-4f) continue;
-                if (endOfFrame) co.m_Stack.Pop();
                 Advance(co);
             }
         }
-        class EndOfFrameMarker : IEnumerator { public object Current { get { return null; } } public bool MoveNext() { return false; } public void Reset() { } }
+        // A yielded WaitForSeconds waits that long; anything else (null) waits one frame.
         static void Advance(Coroutine co)
         {
-            co.m_WaitFor = null;
             co.m_ResumeAt = 0;
-            while (co.m_Stack.Count > 0)
-            {
-                IEnumerator top = co.m_Stack.Peek();
-                if (!top.MoveNext()) { co.m_Stack.Pop(); continue; }
-                object y = top.Current;
-                if (y is WaitForSeconds w) co.m_ResumeAt = Time.time + w.m_Seconds;
-                else if (y is WaitForEndOfFrame) co.m_Stack.Push(new EndOfFrameMarker());
-                else if (y is Coroutine other) co.m_WaitFor = other;
-                else if (y is IEnumerator nested) { co.m_Stack.Push(nested); continue; }
-                return;
-            }
-            co.m_Done = true;
-            s_Coroutines.Remove(co);
+            if (!co.m_Routine.MoveNext()) { s_Coroutines.Remove(co); return; }
+            if (co.m_Routine.Current is WaitForSeconds w) co.m_ResumeAt = Time.time + w.m_Seconds;
         }
 
         // ---- 2D triggers ----

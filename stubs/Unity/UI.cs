@@ -26,9 +26,7 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> m_Calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
         public void RemoveAllListeners() { m_Calls.Clear(); }
-        public int ListenerCount { get { return m_Calls.Count; } }
         public void Invoke() { foreach (UnityAction a in m_Calls.ToArray()) a(); }
         internal override UnityEventBase CloneFor(Dictionary<Object, Object> map)
         {
@@ -44,8 +42,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
-        public int ListenerCount { get { return m_Calls.Count; } }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in m_Calls.ToArray()) a(arg0); }
         internal override UnityEventBase CloneFor(Dictionary<Object, Object> map)
         {
@@ -63,26 +59,17 @@ namespace UnityEngine.EventSystems
         public GameObject gameObject;
     }
 
-    public class BaseEventData { }
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
         public RaycastResult pointerCurrentRaycast;
         public RaycastResult pointerPressRaycast;
         public Vector2 position;
         public Vector2 delta;
-        public Vector2 pressPosition;
-        public PointerEventData() { }
-        public PointerEventData(EventSystem eventSystem) { }
     }
-    public class EventSystem : MonoBehaviour { }
 
-    public interface IEventSystemHandler { }
-    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler { void OnEndDrag(PointerEventData eventData); }
 
     public class UIBehaviour : MonoBehaviour
     {
@@ -104,37 +91,26 @@ namespace UnityEngine.UI
     {
         [SerializeField] Color m_Color = Color.white;
         [SerializeField] Material m_Material;
-        public bool raycastTarget = true;
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
         public virtual Material material { get { return m_Material; } set { m_Material = value; } }
-        public RectTransform rectTransform { get { return (RectTransform)transform; } }
         public virtual void SetNativeSize() { }
-        public virtual void SetAllDirty() { }
     }
 
     public class MaskableGraphic : Graphic { }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-
     public class Text : MaskableGraphic
     {
         [SerializeField] string m_Text = "";
-        public int fontSize = 14;
-        public TextAnchor alignment;
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
     }
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         [SerializeField] Sprite m_Sprite;
         [SerializeField] float m_FillAmount = 1;
-        public Type type;
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
     }
-
-    public class RawImage : MaskableGraphic { }
 
     public class Selectable : UIBehaviour
     {
@@ -155,33 +131,16 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable
-    {
-        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
-        [SerializeField] bool m_IsOn;
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        public bool isOn { get { return m_IsOn; } set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
-    }
-
     public class Slider : Selectable
     {
-        [Serializable] public class SliderEvent : UnityEvent<float> { }
         [SerializeField] float m_Value;
-        public float minValue = 0, maxValue = 1;
-        public SliderEvent onValueChanged = new SliderEvent();
-        public float value
-        {
-            get { return m_Value; }
-            set { float v = Mathf.Clamp(value, minValue, maxValue); if (v == m_Value) return; m_Value = v; onValueChanged.Invoke(v); }
-        }
+        public float value { get { return m_Value; } set { m_Value = Mathf.Clamp01(value); } }
     }
 
     public class Scrollbar : Selectable
     {
         [Serializable] public class ScrollEvent : UnityEvent<float> { }
-        [SerializeField] float m_Value;
         public ScrollEvent onValueChanged = new ScrollEvent();
-        public float value { get { return m_Value; } set { if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); } }
     }
 
     public class Dropdown : Selectable
@@ -192,13 +151,11 @@ namespace UnityEngine.UI
         public List<OptionData> options = new List<OptionData>();
         public DropdownEvent onValueChanged = new DropdownEvent();
         public int value { get { return m_Value; } set { if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); } }
-        public void RefreshShownValue() { }
     }
 
     public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public RectTransform content;
-        public bool horizontal = true, vertical = true;
         public Vector2 velocity;
         public Vector2 normalizedPosition;
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
@@ -207,7 +164,7 @@ namespace UnityEngine.UI
         public virtual void OnDrag(PointerEventData eventData)
         {
             if (content == null) return;
-            Vector2 d = new Vector2(horizontal ? eventData.delta.x : 0, vertical ? eventData.delta.y : 0);
+            Vector2 d = eventData.delta;
             content.localPosition += (Vector3)d;
             velocity = d / Time.deltaTime;
             onValueChanged.Invoke(normalizedPosition);
@@ -220,7 +177,6 @@ namespace UnityEngine.UI
         public Vector3 position;
         public Color color;
         public Vector2 uv0;
-        public static UIVertex simpleVert { get { return new UIVertex { color = Color.white }; } }
     }
 
     // The vertices of a text: four per character (quads); the stream has six per character (two triangles).
