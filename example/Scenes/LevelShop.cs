@@ -37,7 +37,7 @@ public static partial class Scenes
         camera.tag = "MainCamera";
         camera.orthographicSize = 5;
         // The camera's screen-sized trigger: what leaves the view is hidden, what enters is shown (not the hook).
-        camera.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(1080, 1920) * CanvasScale;
+        Rect(camera.gameObject, 1080 * CanvasScale, 1920 * CanvasScale).gameObject.AddComponent<BoxCollider2D>();
         camera.gameObject.AddComponent<ControllerCameraCollider>();
         GameObject canvas = Go("Canvas");
         canvas.transform.localScale = Vector3.one * CanvasScale;
