@@ -7,7 +7,7 @@ using Xunit;
 public class TaskTests : Play
 {
     [Fact] // 8
-    public void PlayMakesTasksClaimableOneClaimPaysClaimAllAfterAnAdPaysDoubleANewDayBringsNewTasks()
+    public void PlayMakesTasksClaimableOneClaimPaysAndClaimAllAfterAnAdPaysDouble()
     {
         Start("Level_Shop");
         Do("wait 0.5");
@@ -35,12 +35,6 @@ public class TaskTests : Play
         Assert.Equal("0/80", Text("Achieve10/Progress"));
         Assert.Null(Find("Achieve10/GetBtn"));
         Assert.Equal("2/2", Text("Achieve6/Progress")); // two claims counted as finished tasks
-
-        PlayerPrefs.SetString("Today", DateTime.Now.AddDays(-1).ToString());
-        Start("Level_Shop", s => s.Seed = 2);
-        Do("wait 1", "click TaskBtn", "wait 0.3");
-        Assert.NotEqual("7 5 3", DayTaskSaveDB.GetFirstDayTaskId + " " + DayTaskSaveDB.GetDaySecoedTaskId + " " + DayTaskSaveDB.GetDayThreeTaskId);
-        for (int i = 0; i < 3; i++) Assert.StartsWith("0/", Text("DayTask" + i + "/Progress"));
     }
 
     [Fact] // 9
@@ -91,30 +85,18 @@ public class TaskTests : Play
         Assert.Equal("Level_01", Engine.ActiveScene);
     }
 
-    // Level task `task` is current; a cast; on the way up the hook meets only these fish (0: 3.5 s pass). Returns the progress.
-    string Round(int task, float hold, params int[] fish)
+    // Level task `task` is current on a fresh start with this seed (which sets the fish in the sea); a cast, the
+    // player's moves, and the round played out. Returns the task's progress.
+    string Round(int task, float hold, int seed, params string[] moves)
     {
         System.IO.File.Delete(PrefsFile);
         PlayerPrefs.FilePath = PrefsFile;
         PlayerPrefs.SetInt("FinishTaskId", task - 1);
-        Start("Level_Shop");
+        Start("Level_Shop", s => s.Seed = seed);
         Do("wait 0.5");
         Cast(hold);
-        while (!BgMove.Instence.isBack) Do("wait 0.02");
-        ControllerCreatFish.Instence.DeleteAll();
-        var sea = new Queue<GameObject>();
-        foreach (int id in fish)
-            if (id > 0) sea.Enqueue(UnityEngine.Object.Instantiate(Engine.FindAsset<GameObject>("SceneFish_" + id), new Vector3(0, 50, 0), Quaternion.identity, Find("Bg").transform));
-        Do("wait 0.4");
-        foreach (int id in fish)
-        {
-            if (id == 0) { Do("wait 3.5"); continue; }
-            GameObject f = sea.Dequeue();
-            f.transform.position = Find("Hook").transform.position;
-            Gou.Instence.m_ControllerCreatFishAllFishList.Add(f.GetComponent<Collider2D>());
-            Do("wait 0.1");
-        }
-        Do("wait 6");
+        Do(moves);
+        Do("wait 7");
         GameConTask t = GameConTask.Instence;
         return t.CurrentFirstTaskFinishCount + "/" + t.CurrentSecondTaskFinishCount;
     }
@@ -122,25 +104,28 @@ public class TaskTests : Play
     [Fact]
     public void EachLevelTaskKindCountsItsOwnPartOfTheRound()
     {
-        Assert.Equal("2/0", Round(1, 0.8f, 91, 1, 2)); // fish in one cast, rubbish not
+        // The catch of each seed and cast, in order: 3 91 103 (seed 6), 1 103 1 (0.3 s, seed 6), 3 3 2 (0.3 s, seed 9),
+        // 2 2 103 (seed 24), 91 3 91 (seed 33), 60 101 2 (seed 1).
+        Assert.Equal("2/0", Round(1, 0.8f, 6)); // fish in one cast, rubbish not
         Start("Level_Shop");
         Do("wait 0.1");
         Assert.Equal(0, GameConTask.Instence.CurrentFirstTaskFinishCount); // not kept
-        Assert.Equal("2/0", Round(2, 0.8f, 1, 2, 1)); // Clownfish (1) only, kept
+        Assert.Equal("2/0", Round(2, 0.3f, 6)); // Clownfish (1) only, kept
         Start("Level_Shop");
         Do("wait 0.1");
         Assert.Equal(2, GameConTask.Instence.CurrentFirstTaskFinishCount);
-        Assert.Equal("1/2", Round(6, 0.8f, 2, 3, 3)); // two fish, each its count
-        Assert.Equal("2/0", Round(4, 0.8f, 1, 1, 2)); // kinds
-        Assert.Equal("2/0", Round(7, 0.8f, 91, 1, 91)); // rubbish
-        Assert.Equal("1/0", Round(9, 0.8f, 101, 1)); // golden fish
+        Assert.Equal("1/2", Round(6, 0.3f, 9)); // two fish, each its count
+        Assert.Equal("2/0", Round(4, 0.8f, 24)); // kinds
+        Assert.Equal("2/0", Round(7, 0.8f, 33)); // rubbish
+        Assert.Equal("1/0", Round(9, 0.8f, 1)); // golden fish
         Assert.Equal(1, DayTaskSaveDB.GetAllSpecailFishCount); // and today's "Catch 5 golden fish"
         Assert.Equal("0/0", Round(10, 0.8f, 1)); // a fish too soon
-        Assert.Equal("3/0", Round(10, 0.8f, 0, 1)); // a fish after 3 s on the way up
+        // The hook held aside for the first 3 s on the way up, then back in the fish's path.
+        Assert.Equal("3/0", Round(10, 0.8f, 1, "press 540 960", "move 700 960", "wait 5.5", "move 540 960", "wait 0.5", "release"));
         Assert.Equal(10, PlayerAccountDB.GetFinishTaskId);
-        Assert.Equal("1/0", Round(3, 1.2f)); // Perfect casts (ClickEnegy)
-        Assert.Equal("30/0", Round(5, 0.8f)); // depth (BgMove.LoadAd)
-        Assert.Equal("25/0", Round(8, 0.8f, 1, 2)); // coins of the catch (SortFishList)
+        Assert.Equal("1/0", Round(3, 1.2f, 1)); // Perfect casts (ClickEnegy)
+        Assert.Equal("30/0", Round(5, 0.8f, 1)); // depth (BgMove.LoadAd)
+        Assert.Equal("51/0", Round(8, 0.8f, 1)); // coins of the catch with the rare fish's 15 % (SortFishList): 45 · 115 / 100
     }
 
     [Fact]

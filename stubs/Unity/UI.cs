@@ -109,7 +109,7 @@ namespace UnityEngine.UI
         }
 
         // The plain layout: each character CharWidth wide, each line LineHeight below the one before.
-        public const float CharWidth = 10, LineHeight = 20;
+        const float CharWidth = 10, LineHeight = 20;
         // The mesh last built: a quad a character (a line break too, with no width), then the object's
         // enabled mesh effects on it.
         public VertexHelper mesh { get; private set; }
@@ -129,7 +129,7 @@ namespace UnityEngine.UI
             foreach (BaseMeshEffect effect in gameObject.GetComponents<BaseMeshEffect>()) if (effect.IsActive()) effect.ModifyMesh(vh);
             mesh = vh;
         }
-        UIVertex Vert(float x, float y) { return new UIVertex { position = new Vector3(x, y, 0), color = color }; }
+        UIVertex Vert(float x, float y) { return new UIVertex { position = new Vector3(x, y, 0) }; }
     }
 
     public class Image : MaskableGraphic
@@ -203,8 +203,6 @@ namespace UnityEngine.UI
     public struct UIVertex
     {
         public Vector3 position;
-        public Color color;
-        public Vector2 uv0;
     }
 
     // The vertices of a text: four per character (quads); the stream has six per character (two triangles).
@@ -214,7 +212,6 @@ namespace UnityEngine.UI
         readonly List<int> m_Indices = new List<int>();
         public int currentVertCount { get { return m_Verts.Count; } }
         public int currentIndexCount { get { return m_Indices.Count; } }
-        public void AddVert(UIVertex v) { m_Verts.Add(v); }
         public void AddTriangle(int a, int b, int c) { m_Indices.Add(a); m_Indices.Add(b); m_Indices.Add(c); }
         public void AddUIVertexQuad(UIVertex[] quad)
         {
@@ -230,7 +227,6 @@ namespace UnityEngine.UI
             stream.Clear();
             foreach (int i in m_Indices) stream.Add(m_Verts[i]);
         }
-        public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
     }
 
     public abstract class BaseMeshEffect : UIBehaviour
