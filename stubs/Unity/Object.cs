@@ -39,10 +39,6 @@ namespace UnityEngine
         {
             return (T)Clone(original, null, false, t => { t.position = position; t.rotation = rotation; });
         }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Clone(original, parent, false, t => { t.position = position; t.rotation = rotation; });
-        }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t)
