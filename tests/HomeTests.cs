@@ -103,7 +103,7 @@ public class HomeTests : Play
         Do("wait 0.5");
         Assert.Null(Find("ChristmasBtn"));
         // The sea's music plays again instead of the Christmas music.
-        Assert.Contains("Music (audio on, volume 0.5, played nothing)", Screen());
+        Assert.Contains(" Music (audio on, volume 0.5, played nothing)", Screen());
         Assert.Contains("ChristmasMusic (audio off, ", Screen());
         Cast();
         Do("wait 3");
