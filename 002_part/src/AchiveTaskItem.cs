@@ -114,7 +114,7 @@ public class AchiveTaskItem : MonoBehaviour
         // not zero.
         sliderValue = (float)currentTaskFinishCount / needFinishCount;
         m_Slider.value = sliderValue;
-        m_SliderText.text = currentTaskFinishCount + "/" + (float)needFinishCount;
+        m_SliderText.text = currentTaskFinishCount + "/" + needFinishCount;
         CurrentTaskFinishRate();
     }
     private void LoadCurrentTaskFinishCount(e_AchivieTaskType achivieTaskType)

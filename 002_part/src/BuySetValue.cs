@@ -91,6 +91,7 @@ public class BuySetValue : MonoBehaviour
                     if (value < 30)
                     {
                         ShowLookAd = 1;
+                        IntervalGameCount = 0;
                         if (id == 1)
                         {
                             PlayerAccountDB.SetintervalRoundCount_Net(-1);
@@ -109,9 +110,9 @@ public class BuySetValue : MonoBehaviour
                     }
                 }
 
-                // The offer ends when the round counter reaches 3 again, so it lasts until that
+                // The offer ends once the round counter reaches 3 again, so it lasts until that
                 // count after the reset.
-                if (ShowLookAd == 1 && IntervalGameCount == 3)
+                if (ShowLookAd == 1 && IntervalGameCount >= 3)
                 {
                     ShowLookAd = 0;
                     if (id == 1)

@@ -201,6 +201,9 @@ public class ControllerTaskPanel : MonoBehaviour
 
     public void ClickGetAllAward()
     {
+        // Taken before the items level up: an item whose next level is already met adds that
+        // reward to the total again while it refreshes.
+        long award = AllCanAwardCoin*2;
         for (int i = 0; i < HaveAwardDayItemList.Count; i++)
         {
             HaveAwardDayItemList[i].GotAllAwardToOneKey();
@@ -216,9 +219,8 @@ public class ControllerTaskPanel : MonoBehaviour
         HaveAwardDayItemList.Clear();
 
         VoiceContorller.Instence.PlayGetTaskAward();
-        // Adds twice the claimable total, e.g. 500 becomes 1000; this must run before
-        // AllCanAwardCoin is zeroed below.
-        PlayerAccountDB.SetAllCoin(AllCanAwardCoin*2);
+        // Adds twice the claimable total, e.g. 500 becomes 1000.
+        PlayerAccountDB.SetAllCoin(award);
         
         UI_GameController.Instence.SetTextNumber();
         UI_GameController.Instence.SetDownCoin();

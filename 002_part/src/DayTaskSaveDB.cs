@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -310,8 +311,9 @@ public class DayTaskSaveDB
     public static void SaveDate() 
     {
         DateTime m_dataTime = DateTime.Now;
-        // Written in the current culture's format; GetChangeDayTask parses it in the same culture.
-        PlayerPrefs.SetString("Today",m_dataTime.ToString());
+        // Written in the invariant culture's format and parsed in it, so a change of the device's
+        // regional format between sessions still reads it back.
+        PlayerPrefs.SetString("Today",m_dataTime.ToString(CultureInfo.InvariantCulture));
     }
     /// <summary>
     /// Returns 1 on the first run or when the local calendar day differs from the saved one, and
@@ -328,7 +330,7 @@ public class DayTaskSaveDB
         }
         else
         {
-            DateTime m_yuandate = DateTime.Parse(m_today);
+            DateTime m_yuandate = DateTime.Parse(m_today, CultureInfo.InvariantCulture);
             DateTime m_nowdate = DateTime.Now;
 
             Debug.Log(m_yuandate);

@@ -116,8 +116,8 @@ public class GameOver : MonoBehaviour
     void SetOverValue()
     {
         // TaoShengJiangLi runs before AwardCoin is rolled below, so on a win with more than one
-        // victory its 30 special coins are replaced by a 5 to 10 roll before the animation starts
-        // 0.8 s later, and that roll is still paid as special coins because IsCoin stays false.
+        // victory the count-up that starts 0.8 s later pays the 5 to 10 roll as special coins; the
+        // win's 30 special coins were already added to the store at once.
         TaoShengJiangLi();
         BestTime = PlayerAccountDB.BestLongTime;
         CurrentTime = PlayerAccountDB.CurrentLongTime;
@@ -333,10 +333,11 @@ public class GameOver : MonoBehaviour
 
     /// <summary>
     /// Index picks the effect prefab: 0 for the ad coin bonus, 1 for the task reward, 2 for the win
-    /// special coins; the list must hold at least three entries.
+    /// special coins; the list must hold at least three entries. Only the win pays special coins.
     /// </summary>
     public void CreatAward(int index)
     {
+        IsCoin = index != 2;
         GameObject AddTx = Instantiate(AddCoinAndSpecailPrafabs[index], this.transform.position, Quaternion.identity);
         AddTx.transform.SetParent(m_Canvas);
 
@@ -349,7 +350,7 @@ public class GameOver : MonoBehaviour
         rect.anchorMax = Vector2.one;
         AddTx.transform.localScale = Vector3.one;
         // AddAllCoin only schedules the count-up; it pays whatever AwardCoin and IsCoin hold 0.8 s
-        // later, so callers set them before or just after this call.
+        // later, so callers set AwardCoin before or just after this call.
         AddAllCoin();
         Destroy(AddTx, 5.0f);
     }

@@ -21,8 +21,8 @@ public class HandleSystemCommonEvent : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Listeners are added in Start and only the GameUIEvent one is removed in OnDestroy; the
-        // UpdateUILanguageEvent listener stays on the static hub after this object is gone.
+        // Listeners are added in Start and removed in OnDestroy, so none stays on the static hub
+        // after this object is gone.
         SystemCommonEvent.Instance.GameUIEvent.AddListener(OnEvent_Click);
         SystemCommonEvent.Instance.UpdateUILanguageEvent.AddListener(OnLanguageEvent_Click);
 
@@ -38,6 +38,7 @@ public class HandleSystemCommonEvent : MonoBehaviour
     private void OnDestroy()
     {
         SystemCommonEvent.Instance.GameUIEvent.RemoveListener(OnEvent_Click);
+        SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
     }
 
     private void OnEvent_Click(UIParameterInfo arg0)

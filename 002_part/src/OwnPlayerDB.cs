@@ -63,8 +63,8 @@ public class OwnPlayerDB : MonoBehaviour
                 for (int i = 0; i < listTxt.Length - 1; i++)
                 {
                     int.TryParse(listTxt[i], out n);
-                    // Ids 6 and below are dropped; the list always starts with 50 instead.
-                    if (n <= 6)
+                    // Ids 6 and below, and the saved 50, are dropped; the list always starts with one 50.
+                    if (n <= 6 || n == 50)
                     {
                         continue;
                     }

@@ -85,8 +85,8 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
 
 
     /// <summary>
-    /// Only Using and AlreadyPurchased set the button text; the two coin states only switch the
-    /// coin icon and the enabled look.
+    /// Using and AlreadyPurchased set the button text to their caption; the two coin states show
+    /// the price beside the coin icon and switch the enabled look.
     /// </summary>
     private void ShowBtnBuyText(ShowBtnBuyTextEnum state)
     {
@@ -114,12 +114,16 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
 
             ShowGoldRMBIcon(true);
             ShopBuyRoleInfo info = PlayerAccountDB.GetRoleInfo(m_CurrentCenterID);
+            if (m_BtnBuyText != null)
+                m_BtnBuyText.text = AppConfig.BuyRolePrice.ToString();
         }else if(state == ShowBtnBuyTextEnum.CanBePurchased)
         {
             BuyButtonEnabled_True();
 
             ShowGoldRMBIcon(true);
             ShopBuyRoleInfo info = PlayerAccountDB.GetRoleInfo(m_CurrentCenterID);
+            if (m_BtnBuyText != null)
+                m_BtnBuyText.text = AppConfig.BuyRolePrice.ToString();
         }else if(state == ShowBtnBuyTextEnum.AlreadyPurchased)
         {
             BuyButtonEnabled_True();

@@ -181,6 +181,7 @@ public class PlayerAccountDB
     }
     public static void SetWinCount(int v)
     {
+        m_WinCount = GetWinCount;
         m_WinCount += v;
         PlayerPrefs.SetInt("WinCount", m_WinCount);
     }
@@ -418,15 +419,15 @@ public class PlayerAccountDB
     }
     public static void AddPlayerDieCount(int v)
     {
-        // A negative argument resets the count to 0. Any other value is added to the count held in
-        // memory, and that total is saved.
+        // A negative argument resets the count to 0. Any other value is added to the saved count,
+        // and that total is saved.
         if (v< 0)
         {
             m_PlayerDieCount = 0;
         }
         else {
 
-            m_PlayerDieCount += v;
+            m_PlayerDieCount = PlayerDieCount + v;
         }
 
         PlayerPrefs.SetInt("PlayerDieCount", m_PlayerDieCount);
@@ -470,7 +471,7 @@ public class PlayerAccountDB
     }
     public static void DownCoin(int v)
     {
-        m_CoinCount -= v;
+        m_CoinCount = CoinCount - v;
         // Coins never drop below 0. Taking 50 from 30 stores 0, not -20.
         if (m_CoinCount <0 )
         {
@@ -492,12 +493,12 @@ public class PlayerAccountDB
     }
     public static void AddSpecail(int v)
     {
-        m_SpecailCoin += v;
+        m_SpecailCoin = SpecailCoin + v;
         PlayerPrefs.SetInt("SpecailCoin", m_SpecailCoin);
     }
     public static void DownSpecail(int v)
     {
-        m_SpecailCoin -= v;
+        m_SpecailCoin = SpecailCoin - v;
         // The special currency is clamped at 0 the same way as coins.
         if (m_SpecailCoin < 0)
         {
@@ -1076,6 +1077,7 @@ public class PlayerAccountDB
     }
     public static void AddFirstGetNewFish()
     {
+        m_FirstGetNewFish = GetFirstGetNewFish;
         m_FirstGetNewFish++;
         PlayerPrefs.SetInt("FirstGetNewFish", m_FirstGetNewFish);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -136,7 +137,7 @@ public class PlayerLevelTimeDB
         DateTime dateTime = DateTime.Now;
         // PlayerTimeCtrl.SaveConmentDate writes this same "Today" key, so the two day checks share
         // one record.
-        PlayerPrefs.SetString("Today", dateTime.ToString());
+        PlayerPrefs.SetString("Today", dateTime.ToString(CultureInfo.InvariantCulture));
     }
     /// <summary>
     /// 获取评论提示框页面过来的时间
@@ -151,7 +152,7 @@ public class PlayerLevelTimeDB
         {
             return 1;
         }
-        DateTime currentDate = DateTime.Parse(conmentDate);
+        DateTime currentDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
         Debug.Log(currentDate.Date);
         DateTime date = DateTime.Now;
         // Only the calendar day counts, not the hours in between.
@@ -169,7 +170,7 @@ public class PlayerLevelTimeDB
     {
         DateTime currentTimes = DateTime.Now;
         // GetAddEnegy measures the time elapsed from this saved moment.
-        PlayerPrefs.SetString("CurrentTime", currentTimes.ToString());
+        PlayerPrefs.SetString("CurrentTime", currentTimes.ToString(CultureInfo.InvariantCulture));
     }
 
     /// <summary>
@@ -189,9 +190,9 @@ public class PlayerLevelTimeDB
         }
         else
         {
-            DateTime currentTimes = DateTime.Parse(currentTime).AddSeconds(1);
+            DateTime currentTimes = DateTime.Parse(currentTime, CultureInfo.InvariantCulture).AddSeconds(1);
             DateTime time = DateTime.Now;
-            add = (int)(time - DateTime.Parse(currentTime)).TotalSeconds;
+            add = (int)(time - DateTime.Parse(currentTime, CultureInfo.InvariantCulture)).TotalSeconds;
         }
         return add;
     }

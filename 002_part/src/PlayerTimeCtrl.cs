@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -18,9 +19,9 @@ public class PlayerTimeCtrl
     public void SaveTaskFinishTime()
     {
         DateTime time = DateTime.Now;
-        // Saved in the default DateTime text format and read back with DateTime.Parse, so the
-        // writer and both readers must keep using the same format.
-        PlayerPrefs.SetString(SaveKey,time.ToString());
+        // Saved in the invariant culture's DateTime text format and read back with DateTime.Parse
+        // in it, so the writer and both readers must keep using the same format.
+        PlayerPrefs.SetString(SaveKey,time.ToString(CultureInfo.InvariantCulture));
 
     }
 
@@ -48,7 +49,7 @@ public class PlayerTimeCtrl
         }
         else
         {//如果有记录
-            DateTime lastTime = DateTime.Parse(taskTime).AddSeconds(AppConfig.TaskFlashTotalSeconds);
+            DateTime lastTime = DateTime.Parse(taskTime, CultureInfo.InvariantCulture).AddSeconds(AppConfig.TaskFlashTotalSeconds);
             DateTime currentTime = DateTime.Now;
             //如果当前时间大于最后的时间
             if (currentTime >= lastTime)
@@ -85,7 +86,7 @@ public class PlayerTimeCtrl
         }
         else
         {//如果有记录
-            DateTime lastTime = DateTime.Parse(taskTime);
+            DateTime lastTime = DateTime.Parse(taskTime, CultureInfo.InvariantCulture);
             DateTime currentTime = DateTime.Now;
             //时间计算
             if ((currentTime - lastTime).TotalSeconds > AppConfig.TaskFlashTotalSeconds) //如果超出了一小时
@@ -108,7 +109,7 @@ public class PlayerTimeCtrl
         DateTime dateTime = DateTime.Now;
         // PlayerLevelTimeDB.SaveConmentDate writes this same "Today" key, so either writer resets
         // the day check for both readers.
-        PlayerPrefs.SetString("Today", dateTime.ToString());
+        PlayerPrefs.SetString("Today", dateTime.ToString(CultureInfo.InvariantCulture));
     }
     /// <summary>
     /// 获取弹出页面过来的时间
@@ -124,7 +125,7 @@ public class PlayerTimeCtrl
         {
             return 1; 
         }
-        DateTime currentDate = DateTime.Parse(conmentDate);
+        DateTime currentDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
         DateTime date = DateTime.Now;
         // Only year, month and day are compared, so a save at 23:59 gives 1 a minute later.
         if (currentDate.Year != date.Year || currentDate.Month != date.Month ||currentDate.Day != date.Day)

@@ -16,6 +16,11 @@ public class SetElementDirction : MonoBehaviour {
         CreatElementDirction();
     }
 
+    private void OnDestroy()
+    {
+        SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
+    }
+
     private void OnLanguageEvent_Click(OpenCloseSettign arg0)
     {
         if (arg0 == OpenCloseSettign.UILanguage)

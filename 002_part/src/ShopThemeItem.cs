@@ -94,8 +94,16 @@ public class ShopThemeItem : MonoBehaviour
 
     private void ShowState()
     {
-        // UnlockList is only the empty list made at construction and is never refilled here, so
-        // this check is false and each theme shows its locked text.
+        // A theme is unlocked once the player's level reaches its unlock level.
+        UnlockList.Clear();
+        List<ThemeInfo> themes = PlayerAccountDB.GetUIConfig().ThemeList;
+        for (int i = 0; i < themes.Count; i++)
+        {
+            if (themes[i].UnlockLevel <= PlayerAccountDB.CurrentLevel)
+            {
+                UnlockList.Add(themes[i].ID);
+            }
+        }
         if (UnlockList.Contains(ThemeID))
         {
             m_EnumItemState = EnumItemState.Open;

@@ -35,12 +35,12 @@ public class SimplePlayerCtrl : MonoBehaviour
     void Start()
     {
         m_targetTran.position = m_lastRP.transform.position;
+    }
 
-        // Cancelling first keeps a second Start or re-enable from stacking two repeating
-        // InvokeRepeating calls.
-        CancelInvoke("InputDrag");
-        // Drag input is polled every 0.02 seconds of scaled time rather than every frame.
-        InvokeRepeating("InputDrag", 0, 0.02f);
+    // Drag input is polled every frame, so a press is seen in the frame it happens.
+    void Update()
+    {
+        InputDrag();
     }
 
 

@@ -92,9 +92,13 @@ public class TaskBarDB
         if (arry.Length>0)
         {
             // Stops before the last piece, because the trailing comma leaves an empty string
-            // there.
+            // there. The saved id 1 is skipped, since the list already starts with it.
             for (int i = 0; i < arry.Length-1; i++)
             {
+                if (int.Parse(arry[i]) == 1)
+                {
+                    continue;
+                }
                 dict.Add(int.Parse(arry[i]));
             }
            

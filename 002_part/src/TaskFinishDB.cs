@@ -85,12 +85,11 @@ public class TaskFinishDB
     }
 
     /// <summary>
-    /// Adds v to the static field and saves the sum. Example: a field of 200 plus 1000 stores 1200.
-    /// The sum starts from the field, so it counts on an earlier read or write having loaded it.
+    /// Adds v to the saved total and saves the sum. Example: a saved 200 plus 1000 stores 1200.
     /// </summary>
     public static void SetAllLongTime(int v)
     {
-        m_AllLongTime += v;
+        m_AllLongTime = GetAllLongTime + v;
         PlayerPrefs.SetInt("AllLongTime", m_AllLongTime);
     }
 
@@ -111,7 +110,7 @@ public class TaskFinishDB
     /// </summary>
     public static void SetTaskFinishCount(int v)
     {
-        m_TaskFinishCount += v;
+        m_TaskFinishCount = GetTaskFinishCount + v;
         PlayerPrefs.SetInt("TaskFinishCount", m_TaskFinishCount);
     }
 
@@ -135,7 +134,7 @@ public class TaskFinishDB
     /// </summary>
     public static void SetLookAdCount(int v)
     {
-        m_LookAdCount += v;
+        m_LookAdCount = GetLookAdCount + v;
         PlayerPrefs.SetInt("LookAdCount", m_LookAdCount);
     }
 
@@ -156,7 +155,7 @@ public class TaskFinishDB
     /// </summary>
     public static void SetEscape(int v)
     {
-        m_Escape += v;
+        m_Escape = GetEscape + v;
         PlayerPrefs.SetInt("Escape", m_Escape);
     }
 
@@ -178,7 +177,7 @@ public class TaskFinishDB
     /// </summary>
     public static void SetShareGame(int v)
     {
-        m_ShareGame += v;
+        m_ShareGame = GetShareGame + v;
         PlayerPrefs.SetInt("ShareGame", m_ShareGame);
     }
 
@@ -199,7 +198,7 @@ public class TaskFinishDB
     /// </summary>
     public static void SetCommentOurGame(int v)
     {
-        m_CommentOurGame += v;
+        m_CommentOurGame = GetCommentOurGame + v;
         PlayerPrefs.SetInt("CommentOurGame", m_CommentOurGame);
     }
 }

@@ -37,6 +37,11 @@ public class UI_ControllerBox : MonoBehaviour
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
 
+    void OnDisable()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
+
     private void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
     {
         if (arg0 == ShowResult_Ad.Finished)

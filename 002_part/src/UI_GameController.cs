@@ -268,7 +268,7 @@ public class UI_GameController : MonoBehaviour
     //抛售金币
     void OneAddCoin()
     {
-        if (CurrentAddCoinCount > 0)
+        if (CurrentAddCoinCount > 0 && aveAddCoin > 0)
         {
             CurrentAllCoinCount += aveAddCoin;
             m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(CurrentAllCoinCount);
@@ -293,7 +293,7 @@ public class UI_GameController : MonoBehaviour
             }
             else
             {
-                aveAddCoin = num / CurrentFishCount;
+                aveAddCoin = num / currentFishCount;
             }
         }
         else

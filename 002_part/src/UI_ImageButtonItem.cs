@@ -67,16 +67,14 @@ public class UI_ImageButtonItem : MonoBehaviour
 
         if (CurrentImg != null)
         {
-            // Color takes values from 0 to 1, so 255 is clamped to full white, and an alpha of 0
-            // makes the image invisible after release.
-            CurrentImg.color = new Color(255,255,255,0);
+            CurrentImg.color = ColorOnUp;
         }
         for (int i = 0; i <  SubImgList.Count; i++)
         {
             Image sub = SubImgList[i];
             if(sub != null)
             {
-                sub.color = new Color(255,255,255,0);
+                sub.color = ColorOnUp;
             }
         }
     }
