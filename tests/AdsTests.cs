@@ -154,13 +154,20 @@ public class AdsTests : Play
     [Fact]
     public void GivingUpTheBoxGoesToTheRoundEndWithNoPrize()
     {
-        Launch(null, ("HaveBox", 1));
+        Launch(null, ("HaveBox", 1), ("FirstGetNewFish", 2));
         Round();
         Do("click GiveUpBtn", "wait 0.5");
         Assert.Null(Find("OpenBoxPanel"));
         Assert.NotNull(Find("OverPanel"));
         Assert.Equal(0, PlayerAccountDB.GetAllCoin);
         Assert.Equal(0, PlayerAccountDB.GetHaveBox);
+
+        // The next round's box: its ad is handled once, not once for each time a box panel opened.
+        Do("click CollectBtn", "wait 1");
+        PlayerPrefs.SetInt("HaveBox", 1);
+        Round();
+        Do("click OpenBoxAdBtn", "wait 1");
+        Assert.Single(Engine.LogLines.FindAll(l => l == "广告成功"));
     }
 
     [Fact]

@@ -5,14 +5,13 @@ using Xunit;
 // Job 22: the results screen, started by name after a round whose results are saved.
 public class GameOverTests : Play
 {
-    // The results screen after a round: its saved results, and what the game holds in memory (the win, the
-    // purse it had read) before the scene's first frame.
+    // The results screen after a round: its saved results, and what the game holds in memory (the win)
+    // before the scene's first frame.
     void Round(int win, params (string key, int value)[] saved)
     {
         Start("GameOver");
         foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
         PlayerAccountDB.SetGameWinOrLose(win);
-        _ = PlayerAccountDB.CoinCount + PlayerAccountDB.SpecailCoin;
     }
 
     [Fact]
@@ -91,6 +90,17 @@ public class GameOverTests : Play
         Assert.Equal(0, PlayerAccountDB.AGetAward);
         Assert.NotNull(Find("DoubleAward"));
         Assert.Null(Find("GetAward"));
+    }
+
+    [Fact]
+    public void AfterAWinPaidInSpecialCoinsTheTaskAwardPaysCoins()
+    {
+        Round(1, ("CoinCount", 100), ("SpecailCoin", 20), ("WinCount", 2), ("CurrentTaskFinish", 1), ("AGetAward", 1), ("CurrentTaskAwardCoin", 12));
+        Do("wait 2.5");
+        int special = PlayerAccountDB.SpecailCoin;
+        Do("click GetAward", "wait 2.5");
+        Assert.Equal(112, PlayerAccountDB.CoinCount);
+        Assert.Equal(special, PlayerAccountDB.SpecailCoin);
     }
 
     [Fact]

@@ -192,6 +192,18 @@ public class RoundTests : Play
         Assert.True(line.GetPosition(1).x > line.GetPosition(0).x);
     }
 
+    [Fact] // 2: on a device running 100 frames a second the press is seen whichever frame it falls in
+    public void TheHookFollowsADragAtAHigherFrameRate()
+    {
+        Start("Level_Shop");
+        Do("wait 0.5");
+        Cast(1.2f);
+        Engine.FrameTime = 0.01f;
+        try { Do("wait 1.01", "press 540 960", "move 640 960", "release"); }
+        finally { Engine.FrameTime = 0.02f; }
+        Assert.Equal(250, Rope.Instence.m_tra.localPosition.x, 3);
+    }
+
     [Fact] // 30
     public void DuringARoundWhatLeavesTheViewIsHiddenButNotTheHook()
     {

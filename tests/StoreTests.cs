@@ -25,7 +25,7 @@ public class StoreTests : Play
         Do("click ShopRightBtn", "click ShopPlayer51/BuyBtn", "click ShopPlayer51/EquipBtn");
         Assert.Equal("0-1100", Find("ShopPanel").GetComponent<Animator>().CurrentState);
         Assert.Equal(3000, PlayerAccountDB.GetAllCoin);
-        Assert.Contains(51, OwnPlayerDB.Instance.GetDict());
+        Assert.Equal(new List<int> { 50, 51 }, OwnPlayerDB.Instance.GetDict());
         Assert.Equal(51, PlayerAccountDB.GetCurrentPlayerId);
         Assert.NotNull(Find("ShopPlayer50/EquipBtn"));
         Do("click ShopReturnBtn");
@@ -82,14 +82,14 @@ public class StoreTests : Play
     {
         Start("Level_Shop");
         OwnFisnIdDB.Instance.SaveTime(new List<int> { 1, 2, 3, 4, 5, 6, 7, 8, 60, 101, 102, 103, 104 });
+        foreach (string key in new[] { "Escape", "AllLongTime", "CommentOurGame", "LookAdCount" }) PlayerPrefs.SetInt(key, 5);
         Do("wait 0.5", "click RoleShopBtn", "wait 0.1");
         Assert.Null(Find("RoleShopRedDot"));
         Assert.Null(Find("ShopFish60/RedDot"));
         Assert.Empty(CanGetFishDB.Instance.GetDict());
         Assert.Equal("FishLight", Find("ShopFish104").GetComponent<Spine.Unity.SkeletonGraphic>().material.name);
-        int escape = TaskFinishDB.GetEscape, ads = TaskFinishDB.GetLookAdCount;
         Do("key Q", "key Space");
-        Assert.Equal(new[] { escape + 1, ads + 5 }, new[] { TaskFinishDB.GetEscape, TaskFinishDB.GetLookAdCount });
+        Assert.Equal(new[] { 6, 1005, 6, 10 }, new[] { TaskFinishDB.GetEscape, TaskFinishDB.GetAllLongTime, TaskFinishDB.GetCommentOurGame, TaskFinishDB.GetLookAdCount });
         Assert.Equal(new List<int> { 0 }, OwnFisnIdDB.Instance.GetDict());
         Do("click RoleShopReturnBtn", "wait 0.1");
         Assert.Equal("Level_Shop", Engine.ActiveScene);
@@ -102,9 +102,13 @@ public class StoreTests : Play
     public void RoleShopSwipesBuysAndUses()
     {
         Start("Level_Shop");
+        PlayerPrefs.SetInt("CurrentLevel", 3);
         Do("wait 0.5", "click RoleShopBtn", "wait 0.1");
         Assert.Contains("ThemeBg [ThemeBg_1]", Screen());
         Assert.Equal("6 关解锁", Text("Theme3/State/StateText"));
+        Assert.Equal("已解锁", Text("Theme2/State/StateText"));
+        Do("click Theme2");
+        Assert.Contains("ThemeBg [ThemeBg_2]", Screen());
         for (int i = 0; i < 100; i++) Do("key F5");
         Assert.Equal("100", Text("RoleCoins"));
         Do("drag RoleWindow -300 0");
@@ -135,6 +139,7 @@ public class StoreTests : Play
         Do("drag RoleWindow 300 0");
         Assert.Equal("11-1", Text("TimelineLog"));
         Do("drag RoleWindow -300 0");
+        Assert.Equal("100", BuyText());
         Assert.NotNull(Host.Command("click RoleBuyBtn"));
         Assert.Equal(Color.gray, Find("RoleBuyBtn").GetComponent<Image>().color);
         Assert.NotNull(Find("Role2/lock"));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -135,16 +136,23 @@ public class TaskTests : Play
         Do("wait 1");
         DayTaskSaveDB.SetAllPerfact(2);
         DayTaskSaveDB.SetFirstDayTaskIdFinish(1);
-        PlayerPrefs.SetString("Today", DateTime.Today.ToString());
+        PlayerPrefs.SetString("Today", DateTime.Today.ToString(CultureInfo.InvariantCulture));
         PlayerPrefs.SetInt("DepthLevel", 10);
-        Start("Level_Shop", s => s.Seed = 2);
-        Do("wait 1");
+        // The device's regional format changes (day before month) between the two sessions.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+        try
+        {
+            Start("Level_Shop", s => s.Seed = 2);
+            Do("wait 1");
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
         Assert.Equal(7, DayTaskSaveDB.GetFirstDayTaskId);
         Assert.Equal(2, DayTaskSaveDB.GetAllPerfact);
         Assert.Equal(1, DayTaskSaveDB.GetFirstDayTaskIdFinish);
         Assert.Equal(1000, DayTaskSaveDB.GetDayTaskICoin);
 
-        PlayerPrefs.SetString("Today", DateTime.Today.AddSeconds(-1).ToString());
+        PlayerPrefs.SetString("Today", DateTime.Today.AddSeconds(-1).ToString(CultureInfo.InvariantCulture));
         PlayerAccountDB.SetAllCoin(1000);
         Start("Level_Shop", s => s.Seed = 6);
         // At once on the new day: today's tasks and reward are set, and a net upgrade counts and is kept.
@@ -172,5 +180,17 @@ public class TaskTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("AchieveTask_2"));
         Assert.Equal(1, PlayerPrefs.GetInt("AchieveTask_12"));
         Assert.Equal(2, AchiveTaskSaveDB.GetAllFinishTaskCount);
+    }
+
+    [Fact] // 8: six fish meet two levels of the collection; claim-all pays the first level, the second is claimed after
+    public void ClaimAllPaysOnlyTheLevelsThatWereClaimable()
+    {
+        PlayerPrefs.FilePath = PrefsFile;
+        PlayerPrefs.SetString(OwnFisnIdDB.levelTimeKey, "0,1,2,3,4,5,6,");
+        Start("Level_Shop");
+        Do("wait 1", "click TaskBtn", "wait 0.3", "click GetAllBtn", "click GotTaskAward/GetBtn", "wait 0.5");
+        Assert.Equal(3000, PlayerAccountDB.GetAllCoin);
+        Do("click Achieve12/GetBtn", "click GotTaskAward/GetBtn", "wait 0.5");
+        Assert.Equal(8000, PlayerAccountDB.GetAllCoin);
     }
 }
