@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4, 5, 6, 23 and 24 played from Level_Shop: upgrades, offline earnings, the treasure box, ads, share.
+// Played from Level_Shop: upgrades, offline earnings, the treasure box, ads, share.
 public class AdsTests : Play
 {
     // A fresh launch on this test's saved progress, the given progress saved before the scene's first frame reads it.

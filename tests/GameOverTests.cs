@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Job 22: the results screen, started by name after a round whose results are saved.
+// The results screen, started by name after a round whose results are saved.
 public class GameOverTests : Play
 {
     // The results screen after a round: its saved results, and what the game holds in memory (the win)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10, 11 and 12 played from Level_Shop: the fish home, the Christmas event, the first-catch guide.
+// Played from Level_Shop: the fish home, the Christmas event, the first-catch guide.
 public class HomeTests : Play
 {
     // A round from the scene's start: cast, the new-fish pictures, collect.
@@ -21,7 +21,7 @@ public class HomeTests : Play
     }
     static int Today { get { return (int)(DateTime.Now.Date.Ticks / TimeSpan.TicksPerDay); } }
 
-    [Fact] // 10
+    [Fact]
     public void FishHomeShowsCaughtFishWithRedDotsAndOpeningOnePaysOnce()
     {
         Start("Level_Shop");
@@ -46,7 +46,7 @@ public class HomeTests : Play
         Assert.Equal("171", Text("MainUI/Coins"));
     }
 
-    [Fact] // 10: one new (special) fish lights the dots; it pays once, and the dots stay off after reopening
+    [Fact] // One new (special) fish lights the dots; it pays once, and the dots stay off after reopening
     public void OneNewSpecialFishPaysOnceAndItsDotsGoOut()
     {
         Launch(() =>
@@ -70,7 +70,7 @@ public class HomeTests : Play
         Assert.Equal(375, PlayerAccountDB.GetAllCoin);
     }
 
-    [Fact] // 11
+    [Fact]
     public void ChristmasFishCaughtUnlocksAndTheTenthGivesFisherman52()
     {
         Launch(() => { for (int i = 0; i < 9; i++) LimitActivitySaveDB.SetListCount(i); }, 4);
@@ -93,7 +93,7 @@ public class HomeTests : Play
         Assert.Null(Find("ChristmasPanel"));
     }
 
-    [Fact] // 11: the last day still counts; after it the button hides and no Christmas fish swim
+    [Fact] // The last day still counts; after it the button hides and no Christmas fish swim
     public void EventEndsWhenItsDaysRunOut()
     {
         Launch(() => PlayerPrefs.SetInt(LimitActivitySaveDB.StartDayKey, Today - 14));
@@ -111,7 +111,7 @@ public class HomeTests : Play
         Assert.DoesNotContain("SceneFish_5", Screen());
     }
 
-    [Fact] // 12
+    [Fact]
     public void FirstNewFishStartsTheGuideThatPagesThroughTheFishHome()
     {
         Start("Level_Shop");

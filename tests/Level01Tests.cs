@@ -8,7 +8,7 @@ using Xunit;
 
 public class Level01Tests : Play
 {
-    [Fact] // 17
+    [Fact]
     public void TitleScreenPicksTheLanguageAndOpensItsPages()
     {
         Start("Level_01", s => s.Language = SystemLanguage.Chinese);
@@ -28,7 +28,7 @@ public class Level01Tests : Play
         Assert.Equal("Level_Shop", Engine.ActiveScene);
     }
 
-    [Fact] // 17: only the first launch follows the system language
+    [Fact] // Only the first launch follows the system language
     public void LanguageFollowsTheSystemOnlyOnFirstLaunch()
     {
         Start("Level_01");
@@ -41,7 +41,7 @@ public class Level01Tests : Play
         Assert.Equal(0, PlayerAccountDB.SettingLaunguage);
     }
 
-    [Fact] // 18
+    [Fact]
     public void MainPageButtonsAndKeys()
     {
         Start("Level_01");
@@ -63,7 +63,7 @@ public class Level01Tests : Play
         Assert.Equal("Level_Shop", Engine.ActiveScene);
     }
 
-    [Fact] // 18: the second Escape quits only within a second of the first
+    [Fact] // The second Escape quits only within a second of the first
     public void EscapeQuitsOnSecondPressWithinASecond()
     {
         Start("Level_01");
@@ -73,7 +73,7 @@ public class Level01Tests : Play
         Assert.True(Engine.Quit);
     }
 
-    [Fact] // 19
+    [Fact]
     public void SettingsSwitchTheLanguageAndRefreshTheDescriptions()
     {
         Start("Level_01");
@@ -92,7 +92,7 @@ public class Level01Tests : Play
         Assert.Equal(0, PlayerAccountDB.SettingLaunguage);
     }
 
-    [Fact] // 26
+    [Fact]
     public void EventHubReachesTheListeners()
     {
         Start("Level_01");
@@ -116,7 +116,7 @@ public class Level01Tests : Play
         Assert.False(Find("Managers").GetComponent<AudioSource>().enabled);
     }
 
-    [Fact] // 27
+    [Fact]
     public void DebugLogStampsQuietsAndNamesTheCaller()
     {
         Engine.LogLines.Clear();
@@ -142,7 +142,7 @@ public class Level01Tests : Play
         Assert.Contains("]->[" + nameof(DebugLogStampsQuietsAndNamesTheCaller) + "]->[", DebugLog.GetCodeInfo());
     }
 
-    [Fact] // 28
+    [Fact]
     public void TextSpacingSpreadsEachLineOfTheGuide()
     {
         Start("MainScene");

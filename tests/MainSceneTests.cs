@@ -4,7 +4,7 @@ using Spine.Unity;
 using UnityEngine;
 using Xunit;
 
-// Job 21 (the running scene's parts) and job 30 (camera culling), in MainScene.
+// The running scene's parts and camera culling, in MainScene.
 public class MainSceneTests : Play
 {
     [Fact]

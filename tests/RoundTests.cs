@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 2, 3, 13 and 29: a fishing round in Level_Shop from the cast to the collect, its sound and its line;
+// A fishing round in Level_Shop from the cast to the collect, its sound and its line;
 // then the rules the round rests on.
 public class RoundTests : Play
 {
@@ -192,7 +192,7 @@ public class RoundTests : Play
         Assert.True(line.GetPosition(1).x > line.GetPosition(0).x);
     }
 
-    [Fact] // 2: on a device running 100 frames a second the press is seen whichever frame it falls in
+    [Fact] // On a device running 100 frames a second the press is seen whichever frame it falls in
     public void TheHookFollowsADragAtAHigherFrameRate()
     {
         Start("Level_Shop");
@@ -204,7 +204,7 @@ public class RoundTests : Play
         Assert.Equal(250, Rope.Instence.m_tra.localPosition.x, 3);
     }
 
-    [Fact] // 30
+    [Fact]
     public void DuringARoundWhatLeavesTheViewIsHiddenButNotTheHook()
     {
         Start("Level_Shop");

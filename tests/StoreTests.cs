@@ -7,7 +7,7 @@ public class StoreTests : Play
 {
     static string BuyText() { return Text("RoleBuyText"); }
 
-    [Fact] // 7
+    [Fact]
     public void RodAndFishermanShop()
     {
         Start("Level_Shop");
@@ -35,7 +35,7 @@ public class StoreTests : Play
         Assert.Null(Find("Fisherman50"));
     }
 
-    [Fact] // 7: saved owned lists, a box-only rod, too few coins, the pages' ends during the event
+    [Fact] // Saved owned lists, a box-only rod, too few coins, the pages' ends during the event
     public void ShopRowsFollowTheSavedListsAndCoins()
     {
         Start("Level_Shop");
@@ -57,7 +57,7 @@ public class StoreTests : Play
         Assert.Equal("1100-0", Find("ShopPanel").GetComponent<Animator>().CurrentState);
     }
 
-    [Fact] // 15
+    [Fact]
     public void BuyingAFishLightsItAndStarts()
     {
         Start("Level_Shop");
@@ -77,7 +77,7 @@ public class StoreTests : Play
         Assert.Equal("MainScene", Engine.ActiveScene);
     }
 
-    [Fact] // 15: red dots against the owned list, Space / Q, Return
+    [Fact] // Red dots against the owned list, Space / Q, Return
     public void RedDotsDebugKeysAndReturn()
     {
         Start("Level_Shop");
@@ -98,7 +98,7 @@ public class StoreTests : Play
         Assert.Equal(13, CanGetFishDB.Instance.GetDict().Count);
     }
 
-    [Fact] // 16
+    [Fact]
     public void RoleShopSwipesBuysAndUses()
     {
         Start("Level_Shop");
@@ -127,7 +127,7 @@ public class StoreTests : Play
         Assert.Contains(Engine.LogLines, l => l.Contains("> (-1000"));
     }
 
-    [Fact] // 16: F5 adds to the saved coins; too few coins leaves a role locked; a swipe past the end keeps the centre
+    [Fact] // F5 adds to the saved coins; too few coins leaves a role locked; a swipe past the end keeps the centre
     public void RoleStaysLockedWithoutCoinsAndEndsHold()
     {
         Start("Level_Shop");
@@ -147,7 +147,7 @@ public class StoreTests : Play
         Assert.Equal(new List<int> { 1 }, PlayerAccountDB.CurrentShopBuyRole);
     }
 
-    [Fact] // 19: the role button and theme texts follow the language on their next refresh
+    [Fact] // The role button and theme texts follow the language on their next refresh
     public void RoleShopTextsFollowTheLanguage()
     {
         Start("Level_Shop");

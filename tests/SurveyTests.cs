@@ -9,7 +9,7 @@ public class SurveyTests : Play
 {
     static int Logged(string text) { return Engine.LogLines.Count(l => l.Contains(text)); }
 
-    [Fact] // 14: the commands come at once, as from a file; while a connection is under way, waits take real time
+    [Fact] // The commands come at once, as from a file; while a connection is under way, waits take real time
     public void AnswersReachTheServerAndWaitWhileItIsDown()
     {
         string record = PrefsFile + ".answers";

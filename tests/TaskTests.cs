@@ -4,10 +4,10 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8, 9 and 20: daily tasks and achievements, level tasks and the level list.
+// Daily tasks and achievements, level tasks and the level list.
 public class TaskTests : Play
 {
-    [Fact] // 8
+    [Fact]
     public void PlayMakesTasksClaimableOneClaimPaysAndClaimAllAfterAnAdPaysDouble()
     {
         Start("Level_Shop");
@@ -38,7 +38,7 @@ public class TaskTests : Play
         Assert.Equal("2/2", Text("Achieve6/Progress")); // two claims counted as finished tasks
     }
 
-    [Fact] // 9
+    [Fact]
     public void ARoundFinishesTheLevelTaskTheListPaysItOnceAndOpensTheNext()
     {
         Start("Level_Shop");
@@ -65,7 +65,7 @@ public class TaskTests : Play
         Assert.NotNull(Find("BgPanel"));
     }
 
-    [Fact] // 20
+    [Fact]
     public void TheLevelListOpensAtTheStartAndReturnsToTheFishingOrTheMainPage()
     {
         Start("Level_01");
@@ -182,7 +182,7 @@ public class TaskTests : Play
         Assert.Equal(2, AchiveTaskSaveDB.GetAllFinishTaskCount);
     }
 
-    [Fact] // 8: six fish meet two levels of the collection; claim-all pays the first level, the second is claimed after
+    [Fact] // Six fish meet two levels of the collection; claim-all pays the first level, the second is claimed after
     public void ClaimAllPaysOnlyTheLevelsThatWereClaimable()
     {
         PlayerPrefs.FilePath = PrefsFile;
