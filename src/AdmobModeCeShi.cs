@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 广告入口：Jone 播放激励视频，Cone 播放插屏广告，都经 SimpletonDemo 交给广告 SDK。
+/// 广告入口：ShowRewardedAd 播放激励视频，ShowInterstitialAd 播放插屏广告，都经 SimpletonDemo 交给广告 SDK。
 /// </summary>
 public class AdmobModeCeShi : MonoBehaviour
 {
@@ -13,13 +13,13 @@ public class AdmobModeCeShi : MonoBehaviour
     }
 
     //激励视频
-    public void Jone()
+    public void ShowRewardedAd()
     {
         SimpletonDemo.Instance.rewardShow();
     }
 
     //插屏广告
-    public void Cone()
+    public void ShowInterstitialAd()
     {
         SimpletonDemo.Instance.interstitialShow();
     }

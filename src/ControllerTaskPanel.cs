@@ -178,7 +178,7 @@ public class ControllerTaskPanel : MonoBehaviour
     {
         // Remembered so OnEvent_ShowAD_Click pays out only for an ad started from this button.
         adEnum = AdEnum.OneKeyGotAwardTask_X2;
-        AdmobModeCeShi.Instence.Jone();
+        AdmobModeCeShi.Instence.ShowRewardedAd();
         if (UmengAnalytics.Instence != null)
         {
             UmengAnalytics.Instence.AnalyticsEvent("Click_OneKey");

@@ -209,7 +209,7 @@ public class OffLine : MonoBehaviour
 
         adEnum = AdEnum.CollectX2_Offline;
 
-        AdmobModeCeShi.Instence.Jone();
+        AdmobModeCeShi.Instence.ShowRewardedAd();
 
         UI_UnityAds.Instance.CurrentAdEnum = AdEnum.CollectX2_Offline;
 

@@ -143,7 +143,7 @@ public class UI_ControllerBox : MonoBehaviour
         VoiceContorller.Instence.PlayDianjiBtn();
 
         adEnum = AdEnum.OpenBox;
-        AdmobModeCeShi.Instence.Jone();
+        AdmobModeCeShi.Instence.ShowRewardedAd();
         UI_UnityAds.Instance.CurrentAdEnum = AdEnum.OpenBox;
 
     }

@@ -752,7 +752,7 @@ public class UI_GameController : MonoBehaviour
         else
         {
             adEnum = AdEnum.AddLength;
-            AdmobModeCeShi.Instence.Jone();
+            AdmobModeCeShi.Instence.ShowRewardedAd();
         }
     }
     public void ClickAddNet()
@@ -772,7 +772,7 @@ public class UI_GameController : MonoBehaviour
         else
         {
             adEnum = AdEnum.AddStrength;
-            AdmobModeCeShi.Instence.Jone();
+            AdmobModeCeShi.Instence.ShowRewardedAd();
             UI_UnityAds.Instance.CurrentAdEnum = AdEnum.AddStrength;
         }
     }
@@ -793,7 +793,7 @@ public class UI_GameController : MonoBehaviour
         else
         {
             adEnum = AdEnum.AddOffline;
-            AdmobModeCeShi.Instence.Jone();
+            AdmobModeCeShi.Instence.ShowRewardedAd();
             UI_UnityAds.Instance.CurrentAdEnum = AdEnum.AddOffline;
         }
     }

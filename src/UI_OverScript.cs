@@ -156,7 +156,7 @@ public class UI_OverScript : MonoBehaviour
 
             if (PlayerAccountDB.GetHaveAds == 0 && ShowIndex > 40)//没有购买充值
             {
-                AdmobModeCeShi.Instence.Cone();
+                AdmobModeCeShi.Instence.ShowInterstitialAd();
 
             }
         }
@@ -172,7 +172,7 @@ public class UI_OverScript : MonoBehaviour
 
         // The multiplier is recorded before the ad starts; payment waits for the ad result event.
         adEnum = AdEnum.CollectX2_Over;
-        AdmobModeCeShi.Instence.Jone();
+        AdmobModeCeShi.Instence.ShowRewardedAd();
 
 
         if (UmengAnalytics.Instence != null)
@@ -187,7 +187,7 @@ public class UI_OverScript : MonoBehaviour
         adEnum = AdEnum.CollectX3_Over;
 
 
-        AdmobModeCeShi.Instence.Jone();
+        AdmobModeCeShi.Instence.ShowRewardedAd();
         if (UmengAnalytics.Instence != null)
         {
             // The x3 button reports the same analytics call as x2.
