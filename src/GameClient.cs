@@ -15,7 +15,7 @@ public class GameClient : DmClientByteStreamBase
     public static string sm_serIp = "203.0.113.10";
     public static int sm_serPort = 9100;
 
-    private FixedTimer m_fixedTime = null;
+    private FixedTimer m_fixedTimer = null;
 
     [SerializeField]
     private Button m_testBtn;
@@ -107,7 +107,7 @@ public class GameClient : DmClientByteStreamBase
         base.Start();
 
         // 0.5 s of unscaled time between queue sends, so at most two messages go out per second.
-        m_fixedTime = FixedTimer.CreateFixedTimer(0.5f, fixedTimerUpdate, "fixedTimerUpdate");
+        m_fixedTimer = FixedTimer.CreateFixedTimer(0.5f, fixedTimerUpdate, "fixedTimerUpdate");
 
         m_testBtn.onClick.AddListener(testBtn);
     }
@@ -157,7 +157,7 @@ public class GameClient : DmClientByteStreamBase
                     SurveyProto.Gofish_YoulikeRes gameRes = (SurveyProto.Gofish_YoulikeRes)recvTPObj.m_kObj;
                     // Zero return value means the server accepted the survey; other values carry
                     // text in m_returnInfo.
-                    if ((int)gameRes.m_returnValue == 0)
+                    if (gameRes.m_returnValue == 0)
                     {
                         DebugLog.Log("server recv success of [" + SurveyProto.MsgType.e_Gofish_Youlike.ToString() + "]!");
                     }
@@ -257,11 +257,11 @@ public class GameClient : DmClientByteStreamBase
         // Cleared so a later GameClient can register in Awake.
         Instance = null;
 
-        if (m_fixedTime != null)
+        if (m_fixedTimer != null)
         {
             // The timer lives under the shared root, not this object, so it must be destroyed
             // explicitly or it keeps calling into a destroyed client.
-            Destroy(m_fixedTime.gameObject);
+            Destroy(m_fixedTimer.gameObject);
         }
     }
 }
