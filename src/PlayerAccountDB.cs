@@ -228,9 +228,9 @@ public class PlayerAccountDB
            return m_FishPrefabList;
        }
    }
-    public static void AddFishPrefabList(GameObject game)
+    public static void AddFishPrefabList(GameObject prefab)
     {
-        m_FishPrefabList.Add(game);
+        m_FishPrefabList.Add(prefab);
     }
    // 清除所有预设物体
     public static void ClearFishPrefabList()
@@ -720,7 +720,7 @@ public class PlayerAccountDB
         {
             // Defaults to role 1 when nothing has been saved. This key is separate from "GUID" and
             // from CurrentSelectRoleGUID.
-            int currentRoleID = PlayerPrefs.GetInt("CurrentUseRoleID", 1);
+            int currentRoleID = PlayerPrefs.GetInt("CurrentUseRoleID", AppConfig.DefaultGiftRoleID);
             return currentRoleID;
         }
     }
@@ -793,13 +793,13 @@ public class PlayerAccountDB
 
         // Maps the level to a depth value. Level 1 gives 30 and level 8 gives 100, so the
         // "DepthProp_" event fires at levels 8, 18, 28 and so on.
-        int level = 30 + (m_DepthLevel - 1) * 10;
+        int depth = 30 + (m_DepthLevel - 1) * 10;
 
-        if ((level ) % 100 == 0)
+        if ((depth ) % 100 == 0)
         {
-            Debug.Log(level);
+            Debug.Log(depth);
             if (UmengAnalytics.Instence != null)
-                UmengAnalytics.Instence.AnalyticsEvent("DepthProp_" + level);
+                UmengAnalytics.Instence.AnalyticsEvent("DepthProp_" + depth);
         }
         PlayerPrefs.SetInt("DepthLevel", m_DepthLevel);
     }
