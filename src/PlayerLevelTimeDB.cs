@@ -50,29 +50,29 @@ public class PlayerLevelTimeDB
         {
             return dict;
         }
-        List<int> ids = new List<int>();
+        List<int> times = new List<int>();
         string[] arry = txt.Split(',');
         if (arry.Length > 0)
         {
             for (int i = 0; i < arry.Length; i++)
             {
                 string str = arry[i];
-                // TryParse sets get to 0 when it fails, so an unreadable piece becomes 0, not
+                // TryParse sets time to 0 when it fails, so an unreadable piece becomes 0, not
                 // 10000.
-                int get = 10000;
-                int.TryParse(str,out get);
-                ids.Add(get);
+                int time = 10000;
+                int.TryParse(str,out time);
+                times.Add(time);
             }
 
         }
         // Count-1 skips the empty piece left by the trailing comma, and i<40 ignores values past
         // level 40.
-        for (int i = 0; i < ids.Count-1; i++)
+        for (int i = 0; i < times.Count-1; i++)
         {
-            int a = ids[i];
+            int time = times[i];
             if (i<40)
             {
-                dict[i + 1] = a;
+                dict[i + 1] = time;
             }
         }
         return dict;
@@ -152,11 +152,11 @@ public class PlayerLevelTimeDB
         {
             return 1;
         }
-        DateTime currentDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
-        Debug.Log(currentDate.Date);
+        DateTime savedDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
+        Debug.Log(savedDate.Date);
         DateTime date = DateTime.Now;
         // Only the calendar day counts, not the hours in between.
-        if (currentDate.Year != date.Year || currentDate.Month != date.Month || currentDate.Day != date.Day)
+        if (savedDate.Year != date.Year || savedDate.Month != date.Month || savedDate.Day != date.Day)
         {
             return 1;
         }
