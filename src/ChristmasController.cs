@@ -77,7 +77,7 @@ public class ChristmasController : MonoBehaviour
 
 
             //  显示数量
-            if (UnlockActivityFishIndexList.Count >= 10)
+            if (UnlockActivityFishIndexList.Count >= LimitActivity.FishCount)
             {
                 m_collectObj.SetActive(false);
                 m_CongraObj.SetActive(true);
