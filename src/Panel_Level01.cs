@@ -85,9 +85,9 @@ public class Panel_Level01 : MonoBehaviour
             ThemeInfo themeInfo = PlayerAccountDB.GetThemeInfo();
             // Each press creates another settings panel; every one is tracked so that
             // Button_5_GoMainPage can destroy them all.
-            GameObject one = GameObject.Instantiate(uiConfig.UISetting_Prefab);
-            one.transform.SetParent(m_UI_Setting, false);
-            m_UIGOList.Add(one);
+            GameObject settingPanel = GameObject.Instantiate(uiConfig.UISetting_Prefab);
+            settingPanel.transform.SetParent(m_UI_Setting, false);
+            m_UIGOList.Add(settingPanel);
             HideMainPageEffect();
         }
         else if (arg0.ButtonCMD == AppConfig.Button_3_Shop)
@@ -106,10 +106,10 @@ public class Panel_Level01 : MonoBehaviour
             {
                 // Entries may already have been destroyed elsewhere; Unity's null check skips
                 // those.
-                GameObject info = m_UIGOList[i];
-                if (info != null)
+                GameObject panel = m_UIGOList[i];
+                if (panel != null)
                 {
-                    Destroy(info);
+                    Destroy(panel);
                 }
             }
             // Cleared after the loop so that no destroyed objects remain in the list.
