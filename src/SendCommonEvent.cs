@@ -20,9 +20,9 @@ public class SendCommonEvent
     {
         // A fresh parameter object per call, so listeners may keep the reference without later
         // calls overwriting it.
-        SystemCommonEventParameterInfo aa = new SystemCommonEventParameterInfo();
-        aa.GameLog = log;
-        SystemCommonEvent.Instance.UEvent_GameLog.Invoke(aa);
+        SystemCommonEventParameterInfo info = new SystemCommonEventParameterInfo();
+        info.GameLog = log;
+        SystemCommonEvent.Instance.UEvent_GameLog.Invoke(info);
     }
 
     /// <summary>
