@@ -38,7 +38,7 @@ public class UI_GameController : MonoBehaviour
     [Tooltip("钓中鱼的数量比")]
     public Text m_FishCountText;//钓中鱼的数量比
     [Tooltip("能量值")]
-    float number;//能量值
+    float powerValue;//能量值
     [Tooltip("能量改变值")]
     int lengthAddNum;//能量改变值
 
@@ -242,7 +242,7 @@ public class UI_GameController : MonoBehaviour
         NotCanClickPanel = false;
         m_EnegyImage.fillAmount = 0;
         isAdd = true;
-        number = 0;
+        powerValue = 0;
         AddSpeed = 0;
         isStart = false;
         isOver = false;
@@ -281,29 +281,29 @@ public class UI_GameController : MonoBehaviour
         }
     }
     //抛售金币
-    public void RepatingAddCoin(long num, bool isFish)
+    public void RepatingAddCoin(long coin, bool isFish)
     {
-        AchiveTaskSaveDB.SetAchieveAllCoin(num);
+        AchiveTaskSaveDB.SetAchieveAllCoin(coin);
         if (isFish)
         {
-            AchiveTaskSaveDB.SetSigleEarnCoin(num);
-            if (num == 0||currentFishCount==0)
+            AchiveTaskSaveDB.SetSigleEarnCoin(coin);
+            if (coin == 0||currentFishCount==0)
             {
                 aveAddCoin = 0;
             }
             else
             {
-                aveAddCoin = num / currentFishCount;
+                aveAddCoin = coin / currentFishCount;
             }
         }
         else
         {
             AchiveTaskSaveDB.SetAllGetOffLineCount(1);
-            aveAddCoin = num / 5;
+            aveAddCoin = coin / 5;
         }
         CurrentAllCoinCount = PlayerAccountDB.GetAllCoin;
-        PlayerAccountDB.SetAllCoin(num);
-        CurrentAddCoinCount = num;
+        PlayerAccountDB.SetAllCoin(coin);
+        CurrentAddCoinCount = coin;
         InvokeRepeating("OneAddCoin", 0, 0.05f);
     }
     /// <summary>
@@ -322,18 +322,18 @@ public class UI_GameController : MonoBehaviour
     {
     }
     /// <summary>
-    /// Fishing rod id 52 always uses child 1. Every other id uses the child at the current rod id.
+    /// Fisherman id 52 always uses child 1. Every other fisherman uses the child at the current rod id.
     /// </summary>
-    public void ShowFishRodPlayer(Transform tra, int id)
+    public void ShowFishRodPlayer(Transform playerParent, int playerId)
     {
         m_Player.SetActive(false);
-        if (id != 52)
+        if (playerId != 52)
         {
-            m_Player = tra.GetChild(PlayerAccountDB.GetCurrentFishRodId).gameObject;
+            m_Player = playerParent.GetChild(PlayerAccountDB.GetCurrentFishRodId).gameObject;
         }
         else
         {
-            m_Player = tra.GetChild(1).gameObject;
+            m_Player = playerParent.GetChild(1).gameObject;
         }
         PlayerList = m_Player.GetComponent<ControllerFishRod>().PlayerList;
         m_Player.SetActive(true);
@@ -413,24 +413,24 @@ public class UI_GameController : MonoBehaviour
             {
                 // The top is clamped to exactly 100 before it turns, so an overshoot from the
                 // accelerated steps never shows a fill above 1.
-                if (number >= 100)
+                if (powerValue >= 100)
                 {
                     isAdd = false;
-                    number = 100f;
+                    powerValue = 100f;
                 }
-                else if (number < 40)
+                else if (powerValue < 40)
                 {
-                    number += 1;
+                    powerValue += 1;
                 }
                 else
                 {
                     AddSpeed += 0.2f;
-                    number += 1 + AddSpeed;
+                    powerValue += 1 + AddSpeed;
                 }
             }
             else
             {
-                if (number >= 40)
+                if (powerValue >= 40)
                 {
                     // On the way down the extra speed is taken off 0.2 per tick and never drops
                     // below zero. Below 40 the bar falls 1 per tick until it reaches 0, then it
@@ -440,24 +440,24 @@ public class UI_GameController : MonoBehaviour
                     {
                         AddSpeed = 0;
                     }
-                    number -= 1 + AddSpeed;
+                    powerValue -= 1 + AddSpeed;
                 }
                 else
                 {
 
-                    if (number > 0)
+                    if (powerValue > 0)
                     {
-                        number -= 1;
+                        powerValue -= 1;
                     }
                     else
                     {
                         isAdd = true;
-                        number = 0f;
+                        powerValue = 0f;
                         AddSpeed = 0f;
                     }
                 }
             }
-            m_EnegyImage.fillAmount = number / 100f;
+            m_EnegyImage.fillAmount = powerValue / 100f;
         }
     }
 
@@ -826,7 +826,7 @@ public class UI_GameController : MonoBehaviour
                 // 95 gives +15 m, above 25 up to 80 gives 0, and 25 or less gives -15 m. powerId
                 // picks the matching sprite, so PowerResultSpriteList needs at least 4 entries in
                 // this order.
-                if (number > 95)
+                if (powerValue > 95)
                 {
                     m_text.text = "+30M";
                     lengthAddNum = 30;
@@ -845,14 +845,14 @@ public class UI_GameController : MonoBehaviour
                         ControllerDayTask.Instence.CheckDayTaskFinishCount(1, e_taskType.Perfact);
                     }
                 }
-                else if (number > 80 && number <= 95)
+                else if (powerValue > 80 && powerValue <= 95)
                 {
                     m_text.text = "+15M";
                     lengthAddNum = 15;
                     powerId = 1;
                     VoiceContorller.Instence.PlayGreat();
                 }
-                else if (number > 25 && number <= 80)
+                else if (powerValue > 25 && powerValue <= 80)
                 {
                     m_text.text = "";
                     lengthAddNum = 0;
@@ -900,10 +900,10 @@ public class UI_GameController : MonoBehaviour
         }
 
 
-        timer = TimeCount / (FishList.Count);
+        coinInterval = TimeCount / (FishList.Count);
 
 
-        InvokeRepeating("CreatCoin", 1.0f, timer);
+        InvokeRepeating("CreatCoin", 1.0f, coinInterval);
     }
     void SortFishList()//鱼的排序
     {
@@ -939,9 +939,9 @@ public class UI_GameController : MonoBehaviour
             {
                 if (FishList[k] > FishList[k + 1])
                 {
-                    int index = FishList[k + 1];
+                    int fishId = FishList[k + 1];
                     FishList[k + 1] = FishList[k];
-                    FishList[k] = index;
+                    FishList[k] = fishId;
                 }
             }
         }
@@ -951,9 +951,9 @@ public class UI_GameController : MonoBehaviour
             {
                 if (SpecialFishList[k] > SpecialFishList[k + 1])
                 {
-                    int index = SpecialFishList[k + 1];
+                    int fishId = SpecialFishList[k + 1];
                     SpecialFishList[k + 1] = SpecialFishList[k];
-                    SpecialFishList[k] = index;
+                    SpecialFishList[k] = fishId;
                 }
             }
         }
@@ -963,9 +963,9 @@ public class UI_GameController : MonoBehaviour
             {
                 if (RateFishList[k] > RateFishList[k + 1])
                 {
-                    int index = RateFishList[k + 1];
+                    int fishId = RateFishList[k + 1];
                     RateFishList[k + 1] = RateFishList[k];
-                    RateFishList[k] = index;
+                    RateFishList[k] = fishId;
                 }
             }
         }
@@ -1027,7 +1027,7 @@ public class UI_GameController : MonoBehaviour
         FishPicListObj.Clear();
     }
     [Tooltip("加金币时长")]
-    float timer;
+    float coinInterval;
     public GameObject m_ChriBtn;
     public Animator m_AddNetAnimator;
     public Animator m_AddDepthAnimator;
@@ -1042,11 +1042,10 @@ public class UI_GameController : MonoBehaviour
         if (CurrentFishCount < FishList.Count)
         {
             VoiceContorller.Instence.PlayPuTongJieSuan();
-            GameFishDataTableInfo m_NewInfo = new GameFishDataTableInfo();
-            m_NewInfo = LoadGameConfigDB.Instance.GetFishInfo(FishList[CurrentFishCount]);
+            GameFishDataTableInfo fishInfo = LoadGameConfigDB.Instance.GetFishInfo(FishList[CurrentFishCount]);
             bool isnew = false;
             //普通鱼
-            if (m_NewInfo.m_FishEnum == FishEnum.NormalFish)
+            if (fishInfo.m_FishEnum == FishEnum.NormalFish)
             {
                 currentCoinPrefab = m_CoinPrefab;
                 // A species first caught in this round shows the new badge on its first coin only.
@@ -1064,25 +1063,25 @@ public class UI_GameController : MonoBehaviour
                     }
                 }
             }
-            else if (m_NewInfo.m_FishEnum == FishEnum.SpecailFish)
+            else if (fishInfo.m_FishEnum == FishEnum.SpecailFish)
             {
                 currentCoinPrefab = m_SpecialFishCoinPrefab;
             }
 
             if (PlayerAccountDB.GetHaveGold == 1)
             {
-                ShowCurrentCoinText(m_NewInfo.Valuable * 2);
+                ShowCurrentCoinText(fishInfo.Valuable * 2);
             }
             else
             {
-                ShowCurrentCoinText(m_NewInfo.Valuable);
+                ShowCurrentCoinText(fishInfo.Valuable);
             }
 
 
             GameObject m_CurrentGetCoinPicture = Instantiate(currentCoinPrefab, transform.position, Quaternion.identity);
-            m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().damage = "+$" + m_NewInfo.Valuable.ToString();
+            m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().damage = "+$" + fishInfo.Valuable.ToString();
             m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().isNew = isnew;
-            m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().spr = m_NewInfo.m_NewFishSprite;
+            m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().spr = fishInfo.m_NewFishSprite;
 
             m_CurrentGetCoinPicture.transform.SetParent(m_CoinPansent);
             m_CurrentGetCoinPicture.transform.localScale = Vector3.one;
@@ -1104,13 +1103,12 @@ public class UI_GameController : MonoBehaviour
     {
         if (CurrentRateFishCount < RateFishList.Count)
         {
-            GameFishDataTableInfo m_NewInfo = new GameFishDataTableInfo();
-            m_NewInfo = LoadGameConfigDB.Instance.GetFishInfo(RateFishList[CurrentRateFishCount]);
+            GameFishDataTableInfo fishInfo = LoadGameConfigDB.Instance.GetFishInfo(RateFishList[CurrentRateFishCount]);
             VoiceContorller.Instence.PlayXiYouYu();
             GameObject m_CurrentGetCoinPicture = Instantiate(m_BestFishCoinPrefab, transform.position, Quaternion.identity);
             m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().damage = "+$15%";
 
-            m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().spr = m_NewInfo.m_NewFishSprite;
+            m_CurrentGetCoinPicture.GetComponent<ChangeImageToNum>().spr = fishInfo.m_NewFishSprite;
 
             m_CurrentGetCoinPicture.transform.SetParent(m_CoinPansent);
             m_CurrentGetCoinPicture.transform.localScale = Vector3.one;
