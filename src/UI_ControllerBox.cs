@@ -82,14 +82,14 @@ public class UI_ControllerBox : MonoBehaviour
     /// Otherwise the m_CommonList one is. m_ChriList needs at least as many entries as
     /// m_CommonList.
     /// </summary>
-    void BoxCurrentState(int index)
+    void BoxCurrentState(int state)
     {
         if (LimitActivitySaveDB.GetHaveDay()>0)
         {
             for (int i = 0; i < m_CommonList.Count; i++)
             {
                 m_CommonList[i].SetActive(false);
-                if (i == index)
+                if (i == state)
                 {
                     m_ChriList[i].SetActive(true);
                 }
@@ -104,7 +104,7 @@ public class UI_ControllerBox : MonoBehaviour
             for (int i = 0; i < m_CommonList.Count; i++)
             {
                 m_ChriList[i].SetActive(false);
-                if (i == index)
+                if (i == state)
                 {
                     m_CommonList[i].SetActive(true);
                 }
@@ -166,29 +166,29 @@ public class UI_ControllerBox : MonoBehaviour
         //渔网
         //离线
         AddCoin = 0;
-        int a = UnityEngine.Random.Range(0, 100);
-        if (a < 10)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < 10)
         {
             Debug.Log("离线");
             PlayerAccountDB.SetLostLevel();
             index = 2;
             UI_GameController.Instence.SetTextNumber();
         }
-        else if (a < 20)
+        else if (roll < 20)
         {
             Debug.Log("鱼线");
             PlayerAccountDB.SetDepthLevel();
             index = 1;
             UI_GameController.Instence.SetTextNumber();
         }
-        else if (a < 30)
+        else if (roll < 30)
         {
             Debug.Log("渔网");
             PlayerAccountDB.SetNetLevel();
             UI_GameController.Instence.SetTextNumber();
             index = 0;
         }
-        else if (a < 35)
+        else if (roll < 35)
         {
             Debug.Log("传奇");
             if (OwnFishRodIdList.Contains(5))
@@ -205,7 +205,7 @@ public class UI_ControllerBox : MonoBehaviour
                 
             }
         }
-        else if (a < 40)
+        else if (roll < 40)
         {
             Debug.Log("宝石");
             if (OwnFishRodIdList.Contains(6))
