@@ -193,10 +193,9 @@ public class ControllerTaskPanel : MonoBehaviour
         m_coin.transform.localScale = Vector3.one;
         m_coin.transform.localPosition = new Vector3(0, 60, 0);
         // The doubled total is shown now; the coins themselves are added in ClickGetAllAward.
-        long m_value = AllCanAwardCoin*2;
-        string m_string = m_value.ToString();
-        m_string = UmengAnalytics.Instence.CoinRate(m_value);
-        m_GotTaskAward.SetCuCoin(m_string,null,false, gameObject.GetComponent<AchiveTaskItem>(),true);
+        long doubledAward = AllCanAwardCoin*2;
+        string awardText = UmengAnalytics.Instence.CoinRate(doubledAward);
+        m_GotTaskAward.SetCuCoin(awardText,null,false, gameObject.GetComponent<AchiveTaskItem>(),true);
     }
 
     public void ClickGetAllAward()
