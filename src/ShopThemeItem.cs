@@ -122,13 +122,13 @@ public class ShopThemeItem : MonoBehaviour
             if (PlayerAccountDB.SettingLaunguage == 0)
             {
                 // 通过级关卡解锁
-                string key = string.Format("{0} {1}", tabInfo.LaunguageEN, ti.UnlockLevel);
-                ShowStateText(key);
+                string lockText = string.Format("{0} {1}", tabInfo.LaunguageEN, ti.UnlockLevel);
+                ShowStateText(lockText);
             }
             else
             {
-                string key = string.Format("{0} {1}", ti.UnlockLevel, tabInfo.LaunguageCH);
-                ShowStateText(key);
+                string lockText = string.Format("{0} {1}", ti.UnlockLevel, tabInfo.LaunguageCH);
+                ShowStateText(lockText);
             }
         }
     }
