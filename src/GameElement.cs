@@ -99,8 +99,8 @@ public class GameElement : MonoBehaviour
 
         // Random.Range with int arguments excludes the upper bound, so the speed gains 0 to 4,
         // e.g. 1 becomes 1 to 5.
-        int num = UnityEngine.Random.Range(0, 5);
-        MoveSpeed += num;
+        int extraSpeed = UnityEngine.Random.Range(0, 5);
+        MoveSpeed += extraSpeed;
     }
 
 
