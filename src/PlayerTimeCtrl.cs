@@ -40,12 +40,12 @@ public class PlayerTimeCtrl
         // Returns the seconds left in the flash window that began at the saved time, never
         // negative. Example: a 3600 second window saved 1000 seconds ago gives 2600; with no
         // record, or once the window has passed, it gives 0.
-        int flashTotleTime = AppConfig.TaskFlashTotalSeconds;
+        int secondsLeft = AppConfig.TaskFlashTotalSeconds;
         string taskTime = PlayerPrefs.GetString(SaveKey);
         if (string.IsNullOrEmpty(taskTime)) //如果没有保存记录
         {
           
-            flashTotleTime = 0;
+            secondsLeft = 0;
         }
         else
         {//如果有记录
@@ -55,19 +55,19 @@ public class PlayerTimeCtrl
             if (currentTime >= lastTime)
             {
                 
-                flashTotleTime = 0;
+                secondsLeft = 0;
 
             }
             else
             {
                 // The cast drops the fraction, so 2.9 seconds left reads as 2.
-                flashTotleTime = (int)(lastTime - currentTime).TotalSeconds;
+                secondsLeft = (int)(lastTime - currentTime).TotalSeconds;
                
             }
 
         }
 
-        return flashTotleTime;
+        return secondsLeft;
     }
     /// <summary>
     /// 判断是否能有免费次数
@@ -125,10 +125,10 @@ public class PlayerTimeCtrl
         {
             return 1; 
         }
-        DateTime currentDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
-        DateTime date = DateTime.Now;
+        DateTime savedDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
+        DateTime now = DateTime.Now;
         // Only year, month and day are compared, so a save at 23:59 gives 1 a minute later.
-        if (currentDate.Year != date.Year || currentDate.Month != date.Month ||currentDate.Day != date.Day)
+        if (savedDate.Year != now.Year || savedDate.Month != now.Month ||savedDate.Day != now.Day)
         {
             return 1;
         }
