@@ -39,9 +39,9 @@ public class UI_FishRodData : MonoBehaviour
     /// <summary>
     /// pbo--》商店对象
     /// </summary>
-    public void SetLevelText(UI_Shop pbo, int level)
+    public void SetLevelText(UI_Shop pbo, int rodId)
     {
-        RodId = level;
+        RodId = rodId;
         bo = pbo;
         Info = LoadGameConfigDB.Instance.GetElementInfo(RodId);
         m_NameText.text = Info.Name;
