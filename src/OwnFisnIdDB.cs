@@ -52,29 +52,29 @@ public class OwnFisnIdDB
     /// <returns></returns>
     public List<int> GetDict()
     {
-        List<int> currentLevelList = GetEmptyDict();
-        string levelTimes = PlayerPrefs.GetString(levelTimeKey);
+        List<int> idList = GetEmptyDict();
+        string idTxt = PlayerPrefs.GetString(levelTimeKey);
 
-        if (string.IsNullOrEmpty(levelTimes))
+        if (string.IsNullOrEmpty(idTxt))
         {
-            return currentLevelList;
+            return idList;
         }
 
-        string[] timeList = levelTimes.Split(',');
-        if (timeList.Length > 0)
+        string[] idPieces = idTxt.Split(',');
+        if (idPieces.Length > 0)
         {
             // Stops at Length-1 to skip the empty piece after the final comma. Ids of 0 or below
             // are dropped, so the placeholder is not duplicated on the next load. A non-numeric
             // piece throws.
-            for (int i = 0; i < timeList.Length - 1; i++)
+            for (int i = 0; i < idPieces.Length - 1; i++)
             {
-                if (int.Parse(timeList[i]) > 0)
+                if (int.Parse(idPieces[i]) > 0)
                 {
-                    currentLevelList.Add(int.Parse(timeList[i]));
+                    idList.Add(int.Parse(idPieces[i]));
                 }
             }
         }
-        return currentLevelList;
+        return idList;
     }
     /// <summary>
     /// 获取空关卡类型 
@@ -82,28 +82,28 @@ public class OwnFisnIdDB
     /// <returns></returns>
     List<int> GetEmptyDict()
     {
-        List<int> LevelTimeList = new List<int>();
+        List<int> idList = new List<int>();
         //set level score to zero
-        LevelTimeList.Add(0);
+        idList.Add(0);
 
-        return LevelTimeList;
+        return idList;
     }
 
     /// <summary>
     /// 设置排行榜所有玩家
     /// </summary>
-    void SetAll(List<int> LevelTimeList )
+    void SetAll(List<int> idList )
     {
         // Fills ids 1 to 50, then 201 to 205.
         for (int i=1;i<56;i++)
         {
             if(i<51)
             {
-                LevelTimeList.Add(i);
+                idList.Add(i);
             }
             else
             {
-                LevelTimeList.Add(i-50+200);
+                idList.Add(i-50+200);
             }
         }
     }
