@@ -56,15 +56,15 @@ public class OwnPlayerDB : MonoBehaviour
         }
         else
         {
-            int n = 0;
+            int id = 0;
             string[] listTxt = text.Split(',');
             if (listTxt.Length > 0)
             {
                 for (int i = 0; i < listTxt.Length - 1; i++)
                 {
-                    int.TryParse(listTxt[i], out n);
+                    int.TryParse(listTxt[i], out id);
                     // Ids 6 and below, and the saved 50, are dropped; the list always starts with one 50.
-                    if (n <= 6 || n == 50)
+                    if (id <= 6 || id == 50)
                     {
                         continue;
                     }
