@@ -76,9 +76,9 @@ public class GameOver : MonoBehaviour
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
 
-    void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    void OnEvent_ShowAD_Click(ShowResult_Ad result)
     {
-        if (arg0 == ShowResult_Ad.Finished || arg0 == ShowResult_Ad.Skipped)
+        if (result == ShowResult_Ad.Finished || result == ShowResult_Ad.Skipped)
         {
             print("广告完成");
             if (adEnum == AdEnum.AddCoin)
