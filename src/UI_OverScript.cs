@@ -44,10 +44,10 @@ public class UI_OverScript : MonoBehaviour
     }
 
 
-    void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    void OnEvent_ShowAD_Click(ShowResult_Ad result)
     {
         print(adEnum + "标记");
-        if (arg0 == ShowResult_Ad.Finished)
+        if (result == ShowResult_Ad.Finished)
         {
             if (adEnum == AdEnum.CollectX2_Over || adEnum == AdEnum.CollectX3_Over)
             {
@@ -268,20 +268,20 @@ public class UI_OverScript : MonoBehaviour
 
     void CreatFlyActivityFish()
     {
-        GameObject uBtn = Instantiate(m_ActivityFishObjPrefab);
-        uBtn.gameObject.SetActive(true);
-        uBtn.transform.SetParent(m_flyCoinPansentTransf);
-        uBtn.transform.localPosition = new Vector3(0, 0, 0);
-        uBtn.transform.localScale = Vector3.one;
+        GameObject uFish = Instantiate(m_ActivityFishObjPrefab);
+        uFish.gameObject.SetActive(true);
+        uFish.transform.SetParent(m_flyCoinPansentTransf);
+        uFish.transform.localPosition = new Vector3(0, 0, 0);
+        uFish.transform.localScale = Vector3.one;
 
-        m_ActivityFishImage = uBtn.transform.GetChild(0).GetComponent<Image>();
+        m_ActivityFishImage = uFish.transform.GetChild(0).GetComponent<Image>();
 
 
         // NewUnlockIndex must be a valid index into ActivityFishSpriteList.
         m_ActivityFishImage.sprite = ActivityFishSpriteList[LimitActivity.Instence.NewUnlockIndex];
 
         VoiceContorller.Instence.PlayShowActivityFish();
-        Destroy(uBtn.gameObject, 1.5f);
+        Destroy(uFish.gameObject, 1.5f);
     }
     void ShowStarPanel()
     {
