@@ -41,11 +41,11 @@ public class OffLine : MonoBehaviour
     }
 
 
-    private void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    private void OnEvent_ShowAD_Click(ShowResult_Ad result)
     {
         print("广告30+标记");
         print(adEnum + "标记");
-        if (arg0 == ShowResult_Ad.Finished)
+        if (result == ShowResult_Ad.Finished)
         {
             if (adEnum == AdEnum.CollectX2_Offline)
             {
@@ -170,18 +170,18 @@ public class OffLine : MonoBehaviour
     /// </summary>
     private void CacluOffLineCoin()
     {
-        int m_CurrentTime = PlayerLevelTimeDB.Instance.GetAddEnegy();
-        if (m_CurrentTime / 60 <= 1)
+        int offlineSeconds = PlayerLevelTimeDB.Instance.GetAddEnegy();
+        if (offlineSeconds / 60 <= 1)
         {
             AddCoinCount = 0;
         }
         else
         {
-            if (m_CurrentTime / 60 >= 240)
+            if (offlineSeconds / 60 >= 240)
             {
-                m_CurrentTime = 240 * 60;
+                offlineSeconds = 240 * 60;
             }
-            AddCoinCount = m_CurrentTime / 60 * (int)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
+            AddCoinCount = offlineSeconds / 60 * (int)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
 
         }
     }
