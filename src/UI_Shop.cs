@@ -160,8 +160,8 @@ public class UI_Shop : MonoBehaviour
         Height = Screen.height;
         Width = Screen.width;
         // Height/width rounded to one decimal, e.g. 1920/1080 gives 1.8.
-        float Rela = (float)System.Math.Round(Height / Width, 1);
-        print(Rela);
+        float ratio = (float)System.Math.Round(Height / Width, 1);
+        print(ratio);
        
     }
 
@@ -182,7 +182,7 @@ public class UI_Shop : MonoBehaviour
         // -250 for id 1.
         for (int i = IdStart; i <= IdEnd; i++)
         {
-            UI_FishRodData level = Instantiate(FishRodPrefab) as UI_FishRodData;
+            UI_FishRodData level = Instantiate(FishRodPrefab);
             level.gameObject.SetActive(true);
             level.transform.SetParent(FishRodTransformParent);
             level.transform.localScale = Vector3.one;
@@ -236,7 +236,7 @@ public class UI_Shop : MonoBehaviour
         OwnPlayerIdList = OwnPlayerDB.Instance.GetDict();
         for (int i = IdStart; i <= IdEnd; i++)
         {
-            PlayerData level = Instantiate(playerPrefab) as PlayerData;
+            PlayerData level = Instantiate(playerPrefab);
             level.gameObject.SetActive(true);
             level.transform.SetParent(PlayerTransformParent);
             level.transform.localScale = Vector3.one;
