@@ -251,18 +251,18 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
         }
     }
 
-    private void ShowGoldRMBIcon(bool  v)
+    private void ShowGoldRMBIcon(bool  show)
     {
         if(m_GoldRMBIcon != null)
         {
-			if (v) {
-				m_GoldRMBIcon.gameObject.SetActive (v);
+			if (show) {
+				m_GoldRMBIcon.gameObject.SetActive (show);
 				// Needs m_BtnBuyText assigned whenever the icon is set. The left offset of 94
 				// makes room for the coin icon, and 0 gives the text the full width.
 				RectTransform rTran = m_BtnBuyText.GetComponent<RectTransform> ();
 				rTran.offsetMin = new Vector2 (m_GoldRMBIconPosX1, 0);
 			} else {
-				m_GoldRMBIcon.gameObject.SetActive (v);
+				m_GoldRMBIcon.gameObject.SetActive (show);
 				RectTransform rTran = m_BtnBuyText.GetComponent<RectTransform> ();
 				rTran.offsetMin = new Vector2 (0, 0);
 			}
@@ -306,7 +306,7 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
     int m_CurrentCenterID = 4;
     int m_CurrentCenterIDLast = 4;
 
-    StringBuilder s = new StringBuilder();
+    StringBuilder m_AnimKey = new StringBuilder();
 	public void OnEndDrag (PointerEventData eventData){
 		if (m_IsRightToLeft) {
 			//right
@@ -327,14 +327,14 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
 		}
         // The previous and new IDs are joined as digits to form the animation key, e.g. 4 then 5
         // gives "45". At an edge both digits match, e.g. "11".
-        s = new StringBuilder();
-        s.Append(m_CurrentCenterIDLast);
-        s.Append(m_CurrentCenterID);
+        m_AnimKey = new StringBuilder();
+        m_AnimKey.Append(m_CurrentCenterIDLast);
+        m_AnimKey.Append(m_CurrentCenterID);
         // Updated after building the key, so the next swipe starts from this centre.
         m_CurrentCenterIDLast = m_CurrentCenterID;
         if (PlayableDirectorBO.Instance != null)
         {
-            PlayableDirectorBO.Instance.PlayShopRoleList(m_IsRightToLeft, s.ToString(),m_CurrentCenterID);
+            PlayableDirectorBO.Instance.PlayShopRoleList(m_IsRightToLeft, m_AnimKey.ToString(),m_CurrentCenterID);
         }
 
         RefreshStateBuyBtn();
