@@ -47,9 +47,9 @@ public class UI_FishHomeData : MonoBehaviour
     /// <summary>
     /// Must run before Start, since StartLoadAB reads FishId and CheckCurrentHaveNew uses m_bo.
     /// </summary>
-    public void SetLevelText(CreatHomeFish bo, int level)
+    public void SetLevelText(CreatHomeFish bo, int fishId)
     {
-        FishId = level;
+        FishId = fishId;
         m_bo = bo;
         LoadAD();
     }
