@@ -86,18 +86,18 @@ public class DragHomeBg : MonoBehaviour
         Height = Screen.height;
         // The height-to-width ratio is rounded to one decimal. Example: 2160x1080 gives 2.0,
         // 1920x1080 gives 1.8, and 2340x1080 gives 2.2, which falls to the last branch.
-        float ac = (float)Math.Round(Height / Width, 1);
-        Debug.Log(ac);
+        float ratio = (float)Math.Round(Height / Width, 1);
+        Debug.Log(ratio);
         // Exact float comparison works here only because the ratio is already rounded to the same
         // one-decimal values.
-        if (ac == 2f)
+        if (ratio == 2f)
         {
             TopMax = 0;
             BottemMax = 2415f;
             LeftMax = 547f;
             RightMax = -600;
         }
-        else if (ac == 1.8f)
+        else if (ratio == 1.8f)
         {
             TopMax = 0;
             BottemMax = 2465f;
@@ -148,21 +148,21 @@ public class DragHomeBg : MonoBehaviour
     {
         //去购买按钮
     }
-    float PointX;
+    float PointY;
 
     private void Update()
     {
-        // Eases BgMove's y toward PointX and snaps to it once within 0.3 units. x and z are left
+        // Eases BgMove's y toward PointY and snaps to it once within 0.3 units. x and z are left
         // unchanged.
-        if (Vector3.Distance(BgMove.localPosition, new Vector3(BgMove.localPosition.x, PointX, BgMove.localPosition.z))>=0.3f)
+        if (Vector3.Distance(BgMove.localPosition, new Vector3(BgMove.localPosition.x, PointY, BgMove.localPosition.z))>=0.3f)
         {
             // The factor 30*deltaTime is 0.5 at 60 fps, halving the gap each frame. Lerp clamps it
             // to 1 at or below about 30 fps, where it jumps straight to the target.
-            BgMove.localPosition = Vector3.Lerp(BgMove.localPosition, new Vector3(BgMove.localPosition.x, PointX, BgMove.localPosition.z),30f * Time.deltaTime);
+            BgMove.localPosition = Vector3.Lerp(BgMove.localPosition, new Vector3(BgMove.localPosition.x, PointY, BgMove.localPosition.z),30f * Time.deltaTime);
         }
         else
         {
-            BgMove.localPosition = new Vector3(BgMove.localPosition.x, PointX, BgMove.localPosition.z);
+            BgMove.localPosition = new Vector3(BgMove.localPosition.x, PointY, BgMove.localPosition.z);
         }
     }
 }
