@@ -81,14 +81,14 @@ public class SimpletonDemo : MonoBehaviour
 	{
 		Debug.Log("............******.0");
 		//-----sdk初始化功能-----
-		Simpleton.Simpleton.HippoSDKInitListenerProxy build = new Simpleton.Simpleton.HippoSDKInitListenerProxy();
-		build.initSucess = this.HippoSDKInitSucess;
-		build.initError = this.HippoSDKInitError;
+		Simpleton.Simpleton.HippoSDKInitListenerProxy initListener = new Simpleton.Simpleton.HippoSDKInitListenerProxy();
+		initListener.initSucess = this.HippoSDKInitSucess;
+		initListener.initError = this.HippoSDKInitError;
 		//----sdk初始化-----参数初始化
 		Debug.Log("......................1");
 		// Callbacks are assigned after init, so any SDK callback raised during init itself reaches
 		// no handler here.
-		Simpleton.Simpleton.init("YOUR_APP_ID", "YOUR_APP_KEY", build);
+		Simpleton.Simpleton.init("YOUR_APP_ID", "YOUR_APP_KEY", initListener);
 		//---初始化广告播放状态的回调-----
 		Simpleton.Simpleton.callback_adload = this.adLoaded;
 		Simpleton.Simpleton.callback_reward = this.adRewarded;
