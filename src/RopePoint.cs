@@ -37,10 +37,10 @@ public class RopePoint : MonoBehaviour
             if (transform.position.x != m_downRP.transform.position.x)
             {
                 float curr = transform.position.x;  //当前x 坐标
-                float dt = curr - m_downRP.transform.position.x;
+                float distance = curr - m_downRP.transform.position.x;
                 // totalTime, newt and scale are computed but only the fixed 0.2 Lerp moves the
                 // point: each frame closes 20 percent of the x gap, so a gap of 10 becomes 8.
-                float totalTime = Mathf.Abs(dt / m_speed);  //获得时间 距离/速度
+                float totalTime = Mathf.Abs(distance / m_speed);  //获得时间 距离/速度
 
                 float newt = totalTime - Time.unscaledDeltaTime;
                 float scale = 1 - newt / totalTime; //增加速度
