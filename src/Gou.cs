@@ -25,7 +25,7 @@ public class Gou : MonoBehaviour
 
     public Sprite m_spr;
 
-    Vector3 screenPoint;
+    Vector3 fishPosition;
     public List<Transform> PicturePstList = new List<Transform>();
 
     public Transform m_Point;
@@ -124,8 +124,8 @@ public class Gou : MonoBehaviour
                     return;
                 }
                 Collider2D currentfish = m_ControllerCreatFishAllFishList[i];
-                screenPoint = currentfish.transform.position;
-                if (Mathf.Abs(screenPoint.y - this.transform.position.y) < 1f)
+                fishPosition = currentfish.transform.position;
+                if (Mathf.Abs(fishPosition.y - this.transform.position.y) < 1f)
                 {
                     currentfish.enabled = true;
                 }
@@ -133,7 +133,7 @@ public class Gou : MonoBehaviour
                 {
                     currentfish.enabled = false;
                 }
-                if (screenPoint.y - this.transform.position.y < -8f)
+                if (fishPosition.y - this.transform.position.y < -8f)
                 {
                     // Removing inside the loop shifts later items down, so the one right after is
                     // skipped until the next tick.
@@ -158,9 +158,9 @@ public class Gou : MonoBehaviour
         }
     }
 
-    public void SetBoxCollider(bool isTrue)
+    public void SetBoxCollider(bool isEnabled)
     {
-        if (isTrue)
+        if (isEnabled)
         {
             m_GouBoxCollider.enabled = true;
         }
@@ -209,8 +209,7 @@ public class Gou : MonoBehaviour
         m_Coin.transform.SetParent(m_uiPanel);
         m_Coin.transform.localScale = Vector3.one;
         // Only x is kept from the fish; the popup starts at y 0 on the UI panel.
-        Vector3 pst = new Vector3(tra.localPosition.x, 0, 0);
-        m_Coin.transform.localPosition = pst;
+        m_Coin.transform.localPosition = new Vector3(tra.localPosition.x, 0, 0);
     }
 
     /// <summary>
@@ -219,21 +218,21 @@ public class Gou : MonoBehaviour
     /// </summary>
     private void CreatPict(FishEnum fishEnum)
     {
-        int randomCount = Random.Range(0, PicturePstList.Count);
+        int randomIndex = Random.Range(0, PicturePstList.Count);
         GameObject m_Picture = GameObject.Instantiate(m_imagePrefab, this.transform.position,
                                                               Quaternion.identity);
         m_Picture.transform.GetChild(0).GetComponent<Image>().sprite = m_spr;
         m_Picture.transform.GetChild(0).GetComponent<Image>().SetNativeSize();
-        m_Picture.transform.SetParent(PicturePstList[randomCount]);
+        m_Picture.transform.SetParent(PicturePstList[randomIndex]);
         m_Picture.transform.localPosition = Vector3.zero;
         m_Picture.transform.localScale = Vector3.one;
 
         // Random vertical offset from 0 to 9 for the new rope point, so pictures hang at varied
         // heights.
-        int radomSpeed = Random.Range(0, 10);
+        int randomHeight = Random.Range(0, 10);
         SpRopePoint m_SpPoint = Instantiate(m_PointPrefab);
         m_SpPoint.transform.SetParent(pointPansent);
-        m_SpPoint.transform.localPosition = new Vector3(0, radomSpeed, 0);
+        m_SpPoint.transform.localPosition = new Vector3(0, randomHeight, 0);
         m_SpPoint.transform.localScale = Vector3.one;
         m_SpPoint.gameObject.SetActive(true);
 
@@ -325,7 +324,7 @@ public class Gou : MonoBehaviour
             {
                 VoiceContorller.Instence.PlayTeShuYu();
                 // Christmas fish ids start at 501, so id 503 updates slot 2.
-                LimitActivitySaveDB.SetListCount(m_FishData.FishId - 501);
+                LimitActivitySaveDB.SetListCount(m_FishData.FishId - LimitActivity.FirstFishId);
             }
 
             UI_GameController.Instence.ShowFishTest(count);
