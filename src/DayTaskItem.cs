@@ -47,7 +47,7 @@ public class DayTaskItem : MonoBehaviour
     /// <summary>
     /// Becomes 1 after Start; it stops OnEnable from refreshing before Start has loaded Info.
     /// </summary>
-    private int count = 0;
+    private int started = 0;
     private long CurrentAllCoinCount = 0;
     public string m_TaskEventId;
     /// <summary>
@@ -59,7 +59,7 @@ public class DayTaskItem : MonoBehaviour
     {
         // Shown on each enable; AwardGot hides it again once all three tasks are claimed.
         m_DayTaskText.SetActive(true);
-        if (count > 0)
+        if (started > 0)
         {
             // Delayed, most likely so the panel's OnEnable clears its lists first and this item's
             // entries are not lost.
@@ -75,7 +75,7 @@ public class DayTaskItem : MonoBehaviour
         aveAddCoin = (int)(currentTaskAwardCoin / 4);
         m_DrawButton.onClick.AddListener(ClickGetAwardBtn);
         CheckTaskFinish();
-        count = 1;
+        started = 1;
     }
     //检查任务是否完成
     void CheckTaskFinish()
@@ -110,7 +110,7 @@ public class DayTaskItem : MonoBehaviour
 
         // LoadCurrentTaskFinishCount caps the count at needFinishCount, so the slider never goes
         // past 1.
-        sliderValue = (float)currentTaskFinishCount / (float)needFinishCount;
+        sliderValue = (float)currentTaskFinishCount / needFinishCount;
         m_Slider.value = sliderValue;
         m_SliderText.text = currentTaskFinishCount + "/" + needFinishCount;
 
