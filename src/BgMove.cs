@@ -297,8 +297,8 @@ public class BgMove : MonoBehaviour
     public void CheckBoxShow()
     {
         // About a 5% chance per round, only after more than 20 games played.
-        int i = UnityEngine.Random.Range(0, 100);
-        if (i < 5 && PlayerAccountDB.GetPlayGameCount > 20)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < 5 && PlayerAccountDB.GetPlayGameCount > 20)
         {
             m_Box.SetActive(true);
             m_Box.transform.localPosition = m_BoxPst;
