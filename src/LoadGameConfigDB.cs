@@ -91,8 +91,7 @@ public class LoadGameConfigDB : MonoBehaviour
     {
         // Returns the table's own list, not a copy; changes by the caller change the loaded asset
         // data.
-        List<ShopBuyRoleInfo> list = m_GameUIDataTable.ShopRoleList;
-        return list;
+        return m_GameUIDataTable.ShopRoleList;
     }
 
     /// <summary>
