@@ -50,29 +50,29 @@ public class PlayerLevelCurrentTimeDB
         {
             return dict;
         }
-        List<int> ids = new List<int>();
+        List<int> times = new List<int>();
         string[] arry = txt.Split(',');
         if (arry.Length > 0)
         {
             for (int i = 0; i < arry.Length; i++)
             {
                 string str = arry[i];
-                // TryParse sets get to 0 when it fails, so an unreadable piece reads as 0, not
+                // TryParse sets time to 0 when it fails, so an unreadable piece reads as 0, not
                 // 10000.
-                int get = 10000;
-                int.TryParse(str,out get);
-                ids.Add(get);
+                int time = 10000;
+                int.TryParse(str,out time);
+                times.Add(time);
             }
 
         }
         // Count-1 skips the empty piece after the trailing comma, and i<40 drops any values past
         // level 40.
-        for (int i = 0; i < ids.Count-1; i++)
+        for (int i = 0; i < times.Count-1; i++)
         {
-            int a = ids[i];
+            int time = times[i];
             if (i<40)
             {
-                dict[i + 1] = a;
+                dict[i + 1] = time;
             }
         }
         return dict;
