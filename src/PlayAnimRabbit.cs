@@ -31,27 +31,27 @@ public class PlayAnimRabbit : MonoBehaviour
         spineAnimationState.SetAnimation(0, attackAnimation3, false);
         // Each death call adds another Complete handler without removing the old ones, so
         // ClearTrack can run several times per completion.
-        spineAnimationState.Complete += On_CompleteClick;
+        spineAnimationState.Complete += On_AnimationComplete;
     }
     public void Player_DieDianWang()
     {
 
         spineAnimationState.SetAnimation(0, attackAnimation4, false);
-        spineAnimationState.Complete += On_CompleteClick;
+        spineAnimationState.Complete += On_AnimationComplete;
     }
     public void Player_DieQiu()
     {
 
         spineAnimationState.SetAnimation(0, attackAnimation3, false);
-        spineAnimationState.Complete += On_CompleteClick;
+        spineAnimationState.Complete += On_AnimationComplete;
     }
     public void Player_DieBig()
     {
 
         spineAnimationState.SetAnimation(0, attackAnimation3, false);
-        spineAnimationState.Complete += On_CompleteClick;
+        spineAnimationState.Complete += On_AnimationComplete;
     }
-    void On_CompleteClick(Spine.TrackEntry trackEntry)
+    void On_AnimationComplete(Spine.TrackEntry trackEntry)
     {
         // Clearing track 0 leaves the rabbit on its last pose instead of going back to idle.
         spineAnimationState.ClearTrack(0);
