@@ -52,7 +52,7 @@ public class CreatHomeFish : MonoBehaviour
         }
         for (int i = 0; i < FishIdList.Count; i++)
         {
-            UI_FishHomeData level = Instantiate(FishHomePrefab) as UI_FishHomeData;
+            UI_FishHomeData level = Instantiate(FishHomePrefab);
             level.gameObject.SetActive(true);
             level.transform.SetParent(FishContentParent);
             level.transform.localScale = Vector3.one;
