@@ -21,7 +21,7 @@ public class CreatHomeFish : MonoBehaviour
 
     public int currentNewFishCount;//新鱼数量
     public List<int> FishIdList = new List<int>();//图鉴鱼ID
-    List<UI_FishHomeData> levelList = new List<UI_FishHomeData>();
+    List<UI_FishHomeData> cellList = new List<UI_FishHomeData>();
 
     long CurrentAllCoinCount;
     long CurrentAddCoinCount;
@@ -52,27 +52,27 @@ public class CreatHomeFish : MonoBehaviour
         }
         for (int i = 0; i < FishIdList.Count; i++)
         {
-            UI_FishHomeData level = Instantiate(FishHomePrefab);
-            level.gameObject.SetActive(true);
-            level.transform.SetParent(FishContentParent);
-            level.transform.localScale = Vector3.one;
-            level.transform.localPosition = new Vector3(StartX + (i % LineCount) * CellWidth, StartY - (i / LineCount) * CellHeight, 0);
-            level.gameObject.name = string.Format("fish_{0}", FishIdList[i]);
-            level.SetLevelText(this, FishIdList[i]);
-            levelList.Add(level);
+            UI_FishHomeData cell = Instantiate(FishHomePrefab);
+            cell.gameObject.SetActive(true);
+            cell.transform.SetParent(FishContentParent);
+            cell.transform.localScale = Vector3.one;
+            cell.transform.localPosition = new Vector3(StartX + (i % LineCount) * CellWidth, StartY - (i / LineCount) * CellHeight, 0);
+            cell.gameObject.name = string.Format("fish_{0}", FishIdList[i]);
+            cell.SetLevelText(this, FishIdList[i]);
+            cellList.Add(cell);
         }
     }
 
     void DeleteAll()
     {
-        for (int i = 0; i < levelList.Count; i++)
+        for (int i = 0; i < cellList.Count; i++)
         {
-            if (levelList[i] != null)
+            if (cellList[i] != null)
             {
-                Destroy(levelList[i].gameObject);
+                Destroy(cellList[i].gameObject);
             }
         }
-        levelList.Clear();
+        cellList.Clear();
     }
 
     /// <summary>
