@@ -65,7 +65,7 @@ public class DragShopBg : MonoBehaviour
     float heightPro;   //图片实际像素在UI坐标系中的比例
     public Vector3 ScreenPst;
     Vector3 TargetPst;
-    float TargetX;
+    float angleCallCount;
     public Transform m_target;
 
     void Awake()
@@ -284,13 +284,13 @@ public class DragShopBg : MonoBehaviour
                     }
                 }
                 BgPanel.localEulerAngles = new Vector3(0, 0, angle);
-                TargetX++;
+                angleCallCount++;
                 MouseStartPst = Input.mousePosition;
-                // TargetX counts calls, so SetPst runs on every second call.
-                if (TargetX == 2)
+                // angleCallCount counts calls, so SetPst runs on every second call.
+                if (angleCallCount == 2)
                 {
                     SetPst();
-                    TargetX = 0;
+                    angleCallCount = 0;
                 }
 
                 playerPst = new Vector3(BgPanel.localPosition.x, 960, 0);
