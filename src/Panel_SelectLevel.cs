@@ -267,15 +267,15 @@ public class Panel_SelectLevel : MonoBehaviour, IBeginDragHandler, IDragHandler,
         {
             isDown = true;
         }
-        float towVue = RowBgTransform.localPosition.y + diff;
+        float targetY = RowBgTransform.localPosition.y + diff;
         // Clamped only at 0, so the list cannot move below its start position; there is no upper
         // limit.
-        if (towVue <= 0) {
-            towVue = 0;
+        if (targetY <= 0) {
+            targetY = 0;
         }
         // The factor 30*deltaTime is about 0.5 at 60 fps, so each frame covers about half of the
         // drag step.
-        RowBgTransform.localPosition = Vector3.Lerp(RowBgTransform.localPosition, new Vector3(RowBgTransform.localPosition.x, towVue, RowBgTransform.localPosition.z), 30 * Time.deltaTime);
+        RowBgTransform.localPosition = Vector3.Lerp(RowBgTransform.localPosition, new Vector3(RowBgTransform.localPosition.x, targetY, RowBgTransform.localPosition.z), 30 * Time.deltaTime);
         // Reset each frame so that diff measures the change since the previous drag event.
         DownPoint = Input.mousePosition.y;
 
