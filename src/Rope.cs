@@ -41,8 +41,8 @@ public class Rope : MonoBehaviour
         m_ctrl.m_speed = m_endpointSpeed;//第一个锚点速度
 
         float nextSpeed = m_endpointSpeed;
-        RopePointToBase m_first = null;
-        RopePointToBase m_last = null;
+        RopePointToBase upPoint = null;
+        RopePointToBase downPoint = null;
         // Only the first two children are linked; each gets its neighbours and a speed 0.8 times
         // the one before, so 10 gives 8 then 6.4.
         for (int i = 0; i < 2; i++)
@@ -51,23 +51,23 @@ public class Rope : MonoBehaviour
 
             if (i == 0)
             {
-                m_first = this.transform.GetChild(i + 1).gameObject.GetComponent<RopePointToBase>();
-                m_last = null;
+                upPoint = this.transform.GetChild(i + 1).gameObject.GetComponent<RopePointToBase>();
+                downPoint = null;
             }
             else if (i > 0 && i < this.transform.childCount - 1)
             {
-                m_first = this.transform.GetChild(i + 1).gameObject.GetComponent<RopePointToBase>();
-                m_last = this.transform.GetChild(i - 1).gameObject.GetComponent<RopePointToBase>();
+                upPoint = this.transform.GetChild(i + 1).gameObject.GetComponent<RopePointToBase>();
+                downPoint = this.transform.GetChild(i - 1).gameObject.GetComponent<RopePointToBase>();
 
             }
             else if (i == this.transform.childCount - 1)
             {
-                m_first = null;
-                m_last = this.transform.GetChild(i - 1).gameObject.GetComponent<RopePointToBase>();
+                upPoint = null;
+                downPoint = this.transform.GetChild(i - 1).gameObject.GetComponent<RopePointToBase>();
 
             }
 
-            m_rp.init(m_first, m_last);
+            m_rp.init(upPoint, downPoint);
 
             nextSpeed *= m_stepSpeedScale;
             m_rp.m_speed = nextSpeed;
