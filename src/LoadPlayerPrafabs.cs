@@ -23,9 +23,7 @@ public class LoadPlayerPrafabs : MonoBehaviour
         for (int i = SelectId; i < SelectId + 3; i++)
         {
 
-            GameElementDataTableInfo tem = LoadGameConfigDB.Instance.GetElementInfo(i);
-
-            PlayerAccountDB.AddFishPrefabList(tem.ElementPrefab);
+            PlayerAccountDB.AddFishPrefabList(LoadGameConfigDB.Instance.GetElementInfo(i).ElementPrefab);
         }
 
 
