@@ -24,10 +24,10 @@ public class PlayerData : MonoBehaviour
     /// 数据赋值
     /// </summary>
     /// <param name="pbo"></param>
-    /// <param name="id"></param>
-    public void SetLevelText(UI_Shop pbo, int id)
+    /// <param name="playerId"></param>
+    public void SetLevelText(UI_Shop pbo, int playerId)
     {
-        RodId = id;
+        RodId = playerId;
         bo = pbo;
         // Reloads the owned list from storage on each row set up, so all rows share the latest
         // list.

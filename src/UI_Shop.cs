@@ -35,7 +35,7 @@ public class UI_Shop : MonoBehaviour
     public Transform FishRodTransformParent;
     public Transform PlayerTransformParent;
 
-    List<UI_FishRodData> levelList = new List<UI_FishRodData>();
+    List<UI_FishRodData> cellList = new List<UI_FishRodData>();
     public List<PlayerData> PlayerlList = new List<PlayerData>();
     public List<int> OwnFishRodIdList = new List<int>();
     public List<int> OwnPlayerIdList = new List<int>();
@@ -182,28 +182,28 @@ public class UI_Shop : MonoBehaviour
         // -250 for id 1.
         for (int i = IdStart; i <= IdEnd; i++)
         {
-            UI_FishRodData level = Instantiate(FishRodPrefab);
-            level.gameObject.SetActive(true);
-            level.transform.SetParent(FishRodTransformParent);
-            level.transform.localScale = Vector3.one;
-            level.transform.localPosition = new Vector3(-250 + (i - 1) * 230, PstY, 0);
-            level.name = string.Format("cell_{0}", i);
-            level.SetLevelText(this, i);
-            levelList.Add(level);//添加到内容
+            UI_FishRodData cell = Instantiate(FishRodPrefab);
+            cell.gameObject.SetActive(true);
+            cell.transform.SetParent(FishRodTransformParent);
+            cell.transform.localScale = Vector3.one;
+            cell.transform.localPosition = new Vector3(-250 + (i - 1) * 230, PstY, 0);
+            cell.name = string.Format("cell_{0}", i);
+            cell.SetLevelText(this, i);
+            cellList.Add(cell);//添加到内容
 
             // Unowned rods show the buy state; an owned rod is marked in use only when it is the
             // current rod.
             if (!OwnFishRodIdList.Contains(i))//不包含相应ID,显示解锁
             {
-                level.Unpurchased();
+                cell.Unpurchased();
             }
             else if(i==PlayerAccountDB.GetCurrentFishRodId)
             {
-                level.Use();
+                cell.Use();
             }
             else//包含对应的ID
             {
-                level.PurchasedNotUse();
+                cell.PurchasedNotUse();
             }
         }
 
@@ -236,35 +236,35 @@ public class UI_Shop : MonoBehaviour
         OwnPlayerIdList = OwnPlayerDB.Instance.GetDict();
         for (int i = IdStart; i <= IdEnd; i++)
         {
-            PlayerData level = Instantiate(playerPrefab);
-            level.gameObject.SetActive(true);
-            level.transform.SetParent(PlayerTransformParent);
-            level.transform.localScale = Vector3.one;
-            level.transform.localPosition = new Vector3((i - 6) * 910, 250, 0);
-            level.name = string.Format("cell_{0}", i);
-            level.SetLevelText(this, i);
-            PlayerlList.Add(level);
+            PlayerData cell = Instantiate(playerPrefab);
+            cell.gameObject.SetActive(true);
+            cell.transform.SetParent(PlayerTransformParent);
+            cell.transform.localScale = Vector3.one;
+            cell.transform.localPosition = new Vector3((i - 6) * 910, 250, 0);
+            cell.name = string.Format("cell_{0}", i);
+            cell.SetLevelText(this, i);
+            PlayerlList.Add(cell);
             if (!OwnPlayerIdList.Contains(i))//不包含相应ID
             {
-                level.Unpurchased();
+                cell.Unpurchased();
             }
             else
             {
-                level.Use();
+                cell.Use();
             }
         }
     }
 
     void DeleteAll()
     {
-        // Destroyed cells stay in levelList, which keeps growing each refill; the null check skips
+        // Destroyed cells stay in cellList, which keeps growing each refill; the null check skips
         // entries Unity has already destroyed.
-        for (int i = 0; i < levelList.Count; i++)
+        for (int i = 0; i < cellList.Count; i++)
         {
-            UI_FishRodData level = levelList[i];
-            if (level != null)
+            UI_FishRodData cell = cellList[i];
+            if (cell != null)
             {
-                Destroy(level.gameObject);
+                Destroy(cell.gameObject);
             }
         }
     }
@@ -273,10 +273,10 @@ public class UI_Shop : MonoBehaviour
     {
         for (int i = 0; i < PlayerlList.Count; i++)
         {
-            PlayerData level = PlayerlList[i];
-            if (level != null)
+            PlayerData cell = PlayerlList[i];
+            if (cell != null)
             {
-                Destroy(level.gameObject);
+                Destroy(cell.gameObject);
             }
         }
     }
