@@ -36,7 +36,7 @@ public class AchiveTaskItem : MonoBehaviour
     private Animator m_coin;
     private long CurrentAllCoinCount;
     private long aveAddCoin;
-    private int count;
+    private int started;
 
     private string coin = string.Empty;
 
@@ -44,10 +44,10 @@ public class AchiveTaskItem : MonoBehaviour
     private void OnEnable()
     {
         m_DayTaskText.SetActive(true);
-        if (count > 0)
+        if (started > 0)
         {
             // The short delay lets other panels finish enabling before the item re-reads saved
-            // progress; on first enable Start does the check instead, because count is still 0.
+            // progress; on first enable Start does the check instead, because started is still 0.
             Invoke("CheckTaskFinish",0.05f);
         }
    
@@ -57,9 +57,9 @@ public class AchiveTaskItem : MonoBehaviour
 
         m_DrawButton.onClick.AddListener (ClickGetAwardBtn);
         CheckTaskFinish();
-        // Setting count only after the first check stops OnEnable from running the check twice on
+        // Setting started only after the first check stops OnEnable from running the check twice on
         // first display.
-        count = 1;
+        started = 1;
     }
     /// <summary>
     /// 检查一下任务是否完成，没完成把还是显示没完成滴图片，完成的话显示可以领取的图片

@@ -21,10 +21,10 @@ public class ChristmasController : MonoBehaviour
     //  记录用户所有的鱼
     private List<int> UnlockActivityFishIndexList = new List<int>();
     public List<int> OwnPlayerIdList = new List<int>();
-    private int count;
+    private int started;
     void OnEnable()
     {
-        if (count > 0)
+        if (started > 0)
         {
             ShowOwnFish();
 
@@ -34,7 +34,7 @@ public class ChristmasController : MonoBehaviour
     {
         OwnPlayerIdList = OwnPlayerDB.Instance.GetDict();
         ShowOwnFish();
-        count = 1;
+        started = 1;
         m_OkBtn.onClick.AddListener(ClickReturnAndOKBtn);
         m_EquipBtn.onClick.AddListener(ClickEquipBtn);
         m_ReturnBut.onClick.AddListener(ClickReturnAndOKBtn);
