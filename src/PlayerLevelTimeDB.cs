@@ -154,9 +154,9 @@ public class PlayerLevelTimeDB
         }
         DateTime savedDate = DateTime.Parse(conmentDate, CultureInfo.InvariantCulture);
         Debug.Log(savedDate.Date);
-        DateTime date = DateTime.Now;
+        DateTime now = DateTime.Now;
         // Only the calendar day counts, not the hours in between.
-        if (savedDate.Year != date.Year || savedDate.Month != date.Month || savedDate.Day != date.Day)
+        if (savedDate.Year != now.Year || savedDate.Month != now.Month || savedDate.Day != now.Day)
         {
             return 1;
         }
