@@ -327,7 +327,7 @@ public class Gou : MonoBehaviour
                 LimitActivitySaveDB.SetListCount(m_FishData.FishId - LimitActivity.FirstFishId);
             }
 
-            UI_GameController.Instence.ShowFishTest(count);
+            UI_GameController.Instence.ShowFishCount(count);
             CreatPict(m_FishData.m_FishEnum);
 
             // A chest ends the cast immediately: hook collider off, background stopped and sped

@@ -616,7 +616,7 @@ public class UI_GameController : MonoBehaviour
     void ClosePlayer()
     {
         m_FishCountText.gameObject.SetActive(true);
-        ShowFishTest(0);
+        ShowFishCount(0);
         BgMove.Instence.m_DepthTextObj.SetActive(true);
         BgMove.Instence.startPst = transform.localPosition + new Vector3(0, 800, 0);
         for (int i = 0; i < 4; i++)
@@ -635,7 +635,7 @@ public class UI_GameController : MonoBehaviour
     /// The counter is clamped to the net capacity, and the clamped value is what the settlement
     /// uses.
     /// </summary>
-    public void ShowFishTest(int count)
+    public void ShowFishCount(int count)
     {
         if (count > BgMove.Instence.canNetFish)
         {
