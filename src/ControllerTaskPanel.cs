@@ -78,9 +78,9 @@ public class ControllerTaskPanel : MonoBehaviour
     }
 
     //看视频翻倍任务奖励
-    void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    void OnEvent_ShowAD_Click(ShowResult_Ad result)
     {
-        if (arg0 == ShowResult_Ad.Finished)
+        if (result == ShowResult_Ad.Finished)
         {
             if (adEnum == AdEnum.OneKeyGotAwardTask_X2) 
             {

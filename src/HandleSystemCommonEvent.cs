@@ -41,27 +41,27 @@ public class HandleSystemCommonEvent : MonoBehaviour
         SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
     }
 
-    private void OnEvent_Click(UIParameterInfo arg0)
+    private void OnEvent_Click(UIParameterInfo info)
     {
         // Only Button_5_GoMainPage and Button_101_OpenADforShop do anything here; the other
         // commands are handled by the panel scripts listening on the same event.
-        if (arg0.ButtonCMD == AppConfig.Button_1_StartGame)
+        if (info.ButtonCMD == AppConfig.Button_1_StartGame)
         {
 
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_2_GameSetting)
+        else if (info.ButtonCMD == AppConfig.Button_2_GameSetting)
         {
 
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_3_Shop)
+        else if (info.ButtonCMD == AppConfig.Button_3_Shop)
         {
 
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_5_GoMainPage)
+        else if (info.ButtonCMD == AppConfig.Button_5_GoMainPage)
         {
             SceneManager.LoadScene("Level_01");
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_101_OpenADforShop)
+        else if (info.ButtonCMD == AppConfig.Button_101_OpenADforShop)
         {
             Debug.LogFormat("{0} open ad", Time.time);
         }
@@ -119,13 +119,13 @@ public class HandleSystemCommonEvent : MonoBehaviour
     /// UpdateUILanguageEvent carries the sound and music toggles too, so each kind of setting
     /// re-applies only the matching source.
     /// </summary>
-    private void OnLanguageEvent_Click(OpenCloseSettign arg0)
+    private void OnLanguageEvent_Click(OpenCloseSettign setting)
     {
-        if (arg0 == OpenCloseSettign.Sound)
+        if (setting == OpenCloseSettign.Sound)
         {
             Open_AudioSourceSound();
         }
-        else if (arg0 == OpenCloseSettign.Music)
+        else if (setting == OpenCloseSettign.Music)
         {
             Open_AudioSourceMusic();
         }

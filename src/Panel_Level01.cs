@@ -71,14 +71,14 @@ public class Panel_Level01 : MonoBehaviour
     /// Runs for every GameUIEvent, in addition to HandleSystemCommonEvent's listener for the same
     /// commands.
     /// </summary>
-    private void OnEvent_Click(UIParameterInfo arg0)
+    private void OnEvent_Click(UIParameterInfo info)
     {
-        Debug.LogFormat("ButtonCMD={0} t:{1}", arg0.ButtonCMD,Time.time);
-        if (arg0.ButtonCMD == AppConfig.Button_1_StartGame)
+        Debug.LogFormat("ButtonCMD={0} t:{1}", info.ButtonCMD,Time.time);
+        if (info.ButtonCMD == AppConfig.Button_1_StartGame)
         {
             SceneManager.LoadScene("Level_SelectLevel");
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_2_GameSetting)
+        else if (info.ButtonCMD == AppConfig.Button_2_GameSetting)
         {
             GameUIDataTable uiConfig = PlayerAccountDB.GetUIConfig();
             // themeInfo is read but not used below.
@@ -90,16 +90,16 @@ public class Panel_Level01 : MonoBehaviour
             m_UIGOList.Add(settingPanel);
             HideMainPageEffect();
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_3_Shop)
+        else if (info.ButtonCMD == AppConfig.Button_3_Shop)
         {
             SceneManager.LoadScene("Level_Shop");
 
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_4_OtherGame)
+        else if (info.ButtonCMD == AppConfig.Button_4_OtherGame)
         {
           
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_5_GoMainPage)
+        else if (info.ButtonCMD == AppConfig.Button_5_GoMainPage)
         {
             //销毁所有的界面
             for (Int32 i = 0; i < m_UIGOList.Count; i++)

@@ -21,9 +21,9 @@ public class SetElementDirction : MonoBehaviour {
         SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
     }
 
-    private void OnLanguageEvent_Click(OpenCloseSettign arg0)
+    private void OnLanguageEvent_Click(OpenCloseSettign setting)
     {
-        if (arg0 == OpenCloseSettign.UILanguage)
+        if (setting == OpenCloseSettign.UILanguage)
         {
             // Other setting events are ignored.
             CreatElementDirction();

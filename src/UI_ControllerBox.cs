@@ -42,9 +42,9 @@ public class UI_ControllerBox : MonoBehaviour
         SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
     }
 
-    private void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    private void OnEvent_ShowAD_Click(ShowResult_Ad result)
     {
-        if (arg0 == ShowResult_Ad.Finished)
+        if (result == ShowResult_Ad.Finished)
         {
             if (ControllerDayTask.Instence.DayTaskTypeList.Contains(e_taskType.LookAd))
             {

@@ -164,9 +164,9 @@ public class UI_GameController : MonoBehaviour
     /// Only a finished ad grants anything. adEnum is reset afterwards, so a later ad result cannot
     /// grant the same upgrade again.
     /// </summary>
-    private void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    private void OnEvent_ShowAD_Click(ShowResult_Ad result)
     {
-        if (arg0 == ShowResult_Ad.Finished)
+        if (result == ShowResult_Ad.Finished)
         {
             if (ControllerDayTask.Instence.DayTaskTypeList.Contains(e_taskType.LookAd))
             {
